@@ -2,7 +2,7 @@ using BRARITIA.Properties;
 using BRARITIA.bll;
 using BRARITIA.MyUI;
 using BRARITIA.webtool;
-using BRARITIA.webtool.Ali9;
+using static BRARITIA.webtool.Ali9;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

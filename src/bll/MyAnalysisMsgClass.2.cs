@@ -9,7 +9,6 @@ using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
 using BRARITIA.Properties;
 using System.Web;
-using BRARITIA.code;
 using Newtonsoft.Json;
 
 namespace BRARITIA.bll

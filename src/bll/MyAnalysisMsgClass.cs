@@ -1,5 +1,5 @@
 using BRARITIA.webtool;
-using MyInfoClass;
+using static BRARITIA.bll.MyInfoClass;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

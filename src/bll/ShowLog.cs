@@ -6,6 +6,19 @@ namespace BRARITIA.bll
 {
     public class ShowLog
     {
+        public static class LogType
+        {
+            public const int 系统日志 = 0;
+            public const int 群聊消息 = 1;
+            public const int 好友消息 = 2;
+            public const int 其他日志 = 3;
+        }
+
+        public static void Show(string msg, Color c)
+        {
+            Show(msg, c, string.Empty, string.Empty);
+        }
+
         public static void Show(string msg, Color c, string groupusername, string username)
         {
             // With no handler attached, the message is dropped silently.

@@ -17,7 +17,7 @@ namespace BRARITIA.webtool
         /// its length.
         /// </summary>
         [Newtonsoft.Json.JsonPropertyAttribute("List")]
-        public List[] List = new List[0];
+        public List_webwxsync[] List = new List_webwxsync[0];
 
         private long count;
     }

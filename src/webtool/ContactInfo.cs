@@ -1,0 +1,32 @@
+namespace BRARITIA.webtool
+{
+    /// <summary>
+    /// A contact of webwxinit and webwxbatchgetcontact: the same fields as MemberInfo.
+    /// </summary>
+    public class ContactInfo : MemberInfo
+    {
+    }
+
+    /// <summary>
+    /// A deleted contact of webwxsync.
+    /// </summary>
+    public class DelContactInfo : MemberInfo
+    {
+    }
+
+    /// <summary>
+    /// The signed-in account of webwxinit.
+    /// </summary>
+    public class User : MemberInfo
+    {
+    }
+
+    public class webwxbatchgetcontactData
+    {
+        public BaseResponse BaseResponse { get; set; }
+
+        public long Count { get; set; }
+
+        public ContactInfo[] ContactList = new ContactInfo[0];
+    }
+}

@@ -1,0 +1,28 @@
+using Newtonsoft.Json;
+
+namespace BRARITIA.webtool
+{
+    public class UserName
+    {
+        private string buff;
+
+        [JsonProperty("Buff")]
+        public string Buff
+        {
+            get => buff;
+            set => buff = value;
+        }
+    }
+
+    public class BindMobile
+    {
+        private string buff;
+
+        [JsonProperty("Buff")]
+        public string Buff
+        {
+            get => buff;
+            set => buff = value;
+        }
+    }
+}
