@@ -11,7 +11,7 @@ namespace BRARITIA.MyForm
     /// <summary>
     /// The main window: it holds the program's shared state and shows the log.
     /// </summary>
-    public class MainForm : Form
+    public partial class MainForm : Form
     {
         public delegate void SendLogDelegate(int type, string uin, string nic, string msg, Color c, string groupusername, string username);
 
@@ -61,6 +61,23 @@ namespace BRARITIA.MyForm
 
         private readonly ListView logView = new ListView();
 
+        /// <summary>
+        /// The window's menu and status line; each part of the program adds its own items.
+        /// </summary>
+        private readonly MenuStrip mainMenu = new MenuStrip();
+
+        private readonly StatusStrip statusStrip = new StatusStrip();
+
+        partial void InitData();
+
+        partial void InitChatJobs();
+
+        partial void InitWeChat();
+
+        partial void InitAlimama();
+
+        partial void InitScreens();
+
         public MainForm()
         {
             Text = "BRARITIA";
@@ -73,7 +90,15 @@ namespace BRARITIA.MyForm
             logView.Columns.Add("昵称", 120);
             logView.Columns.Add("内容", 520);
             Controls.Add(logView);
+            Controls.Add(statusStrip);
+            Controls.Add(mainMenu);
+            MainMenuStrip = mainMenu;
             sendlog = AddLog;
+            InitData();
+            InitChatJobs();
+            InitWeChat();
+            InitAlimama();
+            InitScreens();
         }
 
         private void AddLog(int type, string uin, string nic, string msg, Color c, string groupusername, string username)
