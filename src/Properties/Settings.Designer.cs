@@ -181,7 +181,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("addcom")]
+        [global::System.Configuration.DefaultSettingValueAttribute("加白")]
         public string addcom
         {
             get => (string)this["addcom"];
@@ -205,7 +205,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("delcom")]
+        [global::System.Configuration.DefaultSettingValueAttribute("拉黑")]
         public string delcom
         {
             get => (string)this["delcom"];
@@ -213,7 +213,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("delusercom")]
+        [global::System.Configuration.DefaultSettingValueAttribute("踢人")]
         public string delusercom
         {
             get => (string)this["delusercom"];
@@ -221,7 +221,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("dpbzcode")]
+        [global::System.Configuration.DefaultSettingValueAttribute("礼品列表")]
         public string dpbzcode
         {
             get => (string)this["dpbzcode"];
@@ -269,7 +269,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("grjfcx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("我的积分")]
         public string grjfcx
         {
             get => (string)this["grjfcx"];
@@ -277,7 +277,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("grjfsc")]
+        [global::System.Configuration.DefaultSettingValueAttribute("积分变动")]
         public string grjfsc
         {
             get => (string)this["grjfsc"];
@@ -285,7 +285,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("guidecode")]
+        [global::System.Configuration.DefaultSettingValueAttribute("导购")]
         public string guidecode
         {
             get => (string)this["guidecode"];
@@ -301,7 +301,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("jf")]
+        [global::System.Configuration.DefaultSettingValueAttribute("积分查询")]
         public string jf
         {
             get => (string)this["jf"];
@@ -309,7 +309,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("jfcxauthcode")]
+        [global::System.Configuration.DefaultSettingValueAttribute("同步订单")]
         public string jfcxauthcode
         {
             get => (string)this["jfcxauthcode"];
@@ -317,7 +317,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("jfcxcode")]
+        [global::System.Configuration.DefaultSettingValueAttribute("积分查询")]
         public string jfcxcode
         {
             get => (string)this["jfcxcode"];
@@ -325,7 +325,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("jfdhcode")]
+        [global::System.Configuration.DefaultSettingValueAttribute("兑换")]
         public string jfdhcode
         {
             get => (string)this["jfdhcode"];
@@ -333,7 +333,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("jfqdcode")]
+        [global::System.Configuration.DefaultSettingValueAttribute("签到")]
         public string jfqdcode
         {
             get => (string)this["jfqdcode"];
@@ -341,7 +341,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("jfscode")]
+        [global::System.Configuration.DefaultSettingValueAttribute("积分修改")]
         public string jfscode
         {
             get => (string)this["jfscode"];
@@ -653,7 +653,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("qm")]
+        [global::System.Configuration.DefaultSettingValueAttribute("邀请统计")]
         public string qm
         {
             get => (string)this["qm"];
@@ -661,7 +661,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("qmsyqmcode")]
+        [global::System.Configuration.DefaultSettingValueAttribute("清除邀请")]
         public string qmsyqmcode
         {
             get => (string)this["qmsyqmcode"];
@@ -669,7 +669,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("qmtscode")]
+        [global::System.Configuration.DefaultSettingValueAttribute("邀请统计")]
         public string qmtscode
         {
             get => (string)this["qmtscode"];
@@ -677,7 +677,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("qmyqcode")]
+        [global::System.Configuration.DefaultSettingValueAttribute("谁邀请")]
         public string qmyqcode
         {
             get => (string)this["qmyqcode"];
@@ -685,7 +685,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("readme")]
+        [global::System.Configuration.DefaultSettingValueAttribute("绑定订单")]
         public string readme
         {
             get => (string)this["readme"];
@@ -693,7 +693,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("tpmsg5")]
+        [global::System.Configuration.DefaultSettingValueAttribute("退订")]
         public string tpmsg5
         {
             get => (string)this["tpmsg5"];
@@ -717,7 +717,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("yyqmph")]
+        [global::System.Configuration.DefaultSettingValueAttribute("邀请排行")]
         public string yyqmph
         {
             get => (string)this["yyqmph"];
@@ -781,7 +781,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("上级点赞")]
+        [global::System.Configuration.DefaultSettingValueAttribute("zz3")]
         public string 上级点赞
         {
             get => (string)this["上级点赞"];
@@ -813,7 +813,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("下级点赞")]
+        [global::System.Configuration.DefaultSettingValueAttribute("我的积分")]
         public string 下级点赞
         {
             get => (string)this["下级点赞"];
@@ -853,7 +853,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("交易详情")]
+        [global::System.Configuration.DefaultSettingValueAttribute("同步订单")]
         public string 交易详情
         {
             get => (string)this["交易详情"];
@@ -869,7 +869,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("体现系统积分")]
+        [global::System.Configuration.DefaultSettingValueAttribute("zz2")]
         public string 体现系统积分
         {
             get => (string)this["体现系统积分"];
@@ -885,7 +885,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("修改交易")]
+        [global::System.Configuration.DefaultSettingValueAttribute("谁邀请")]
         public string 修改交易
         {
             get => (string)this["修改交易"];
@@ -893,7 +893,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("修改交易_下级")]
+        [global::System.Configuration.DefaultSettingValueAttribute("签到")]
         public string 修改交易_下级
         {
             get => (string)this["修改交易_下级"];
@@ -901,7 +901,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("修改交易_基本")]
+        [global::System.Configuration.DefaultSettingValueAttribute("zz2")]
         public string 修改交易_基本
         {
             get => (string)this["修改交易_基本"];
@@ -909,7 +909,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("修改交易_礼包")]
+        [global::System.Configuration.DefaultSettingValueAttribute("兑换")]
         public string 修改交易_礼包
         {
             get => (string)this["修改交易_礼包"];
@@ -917,7 +917,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("修改交易_积分")]
+        [global::System.Configuration.DefaultSettingValueAttribute("同步订单")]
         public string 修改交易_积分
         {
             get => (string)this["修改交易_积分"];
@@ -925,7 +925,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("修改交易_订单")]
+        [global::System.Configuration.DefaultSettingValueAttribute("绑定订单")]
         public string 修改交易_订单
         {
             get => (string)this["修改交易_订单"];
@@ -933,7 +933,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("修改交易备注")]
+        [global::System.Configuration.DefaultSettingValueAttribute("导购")]
         public string 修改交易备注
         {
             get => (string)this["修改交易备注"];
@@ -949,7 +949,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("修改商品备注")]
+        [global::System.Configuration.DefaultSettingValueAttribute("zz3")]
         public string 修改商品备注
         {
             get => (string)this["修改商品备注"];
@@ -965,7 +965,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("修改图片红包_操作")]
+        [global::System.Configuration.DefaultSettingValueAttribute("积分变动")]
         public string 修改图片红包_操作
         {
             get => (string)this["修改图片红包_操作"];
@@ -989,7 +989,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("修改玩家")]
+        [global::System.Configuration.DefaultSettingValueAttribute("踢人")]
         public string 修改玩家
         {
             get => (string)this["修改玩家"];
@@ -997,7 +997,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("修改玩家管理")]
+        [global::System.Configuration.DefaultSettingValueAttribute("邀请统计")]
         public string 修改玩家管理
         {
             get => (string)this["修改玩家管理"];
@@ -1005,7 +1005,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("修改玩家超级管理")]
+        [global::System.Configuration.DefaultSettingValueAttribute("积分修改")]
         public string 修改玩家超级管理
         {
             get => (string)this["修改玩家超级管理"];
@@ -1021,7 +1021,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("修改系统礼包")]
+        [global::System.Configuration.DefaultSettingValueAttribute("兑换")]
         public string 修改系统礼包
         {
             get => (string)this["修改系统礼包"];
@@ -1029,7 +1029,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("修改系统积分")]
+        [global::System.Configuration.DefaultSettingValueAttribute("退订")]
         public string 修改系统积分
         {
             get => (string)this["修改系统积分"];
@@ -1181,7 +1181,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("推荐群查询")]
+        [global::System.Configuration.DefaultSettingValueAttribute("礼品列表")]
         public string 推荐群查询
         {
             get => (string)this["推荐群查询"];
@@ -1189,7 +1189,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("新增交易")]
+        [global::System.Configuration.DefaultSettingValueAttribute("清除邀请")]
         public string 新增交易
         {
             get => (string)this["新增交易"];
@@ -1197,7 +1197,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("新增交易_外")]
+        [global::System.Configuration.DefaultSettingValueAttribute("邀请排行")]
         public string 新增交易_外
         {
             get => (string)this["新增交易_外"];
@@ -1205,7 +1205,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("新增交易_订单")]
+        [global::System.Configuration.DefaultSettingValueAttribute("zz1")]
         public string 新增交易_订单
         {
             get => (string)this["新增交易_订单"];
@@ -1221,7 +1221,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("新增玩家")]
+        [global::System.Configuration.DefaultSettingValueAttribute("加白")]
         public string 新增玩家
         {
             get => (string)this["新增玩家"];
@@ -1261,7 +1261,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("查礼包提交")]
+        [global::System.Configuration.DefaultSettingValueAttribute("兑换")]
         public string 查礼包提交
         {
             get => (string)this["查礼包提交"];
@@ -1269,7 +1269,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("查积分")]
+        [global::System.Configuration.DefaultSettingValueAttribute("同步订单")]
         public string 查积分
         {
             get => (string)this["查积分"];
@@ -1285,7 +1285,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("查询上级")]
+        [global::System.Configuration.DefaultSettingValueAttribute("同步订单")]
         public string 查询上级
         {
             get => (string)this["查询上级"];
@@ -1293,7 +1293,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("查询交易")]
+        [global::System.Configuration.DefaultSettingValueAttribute("积分查询")]
         public string 查询交易
         {
             get => (string)this["查询交易"];
@@ -1301,7 +1301,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("查询交易_内")]
+        [global::System.Configuration.DefaultSettingValueAttribute("退订")]
         public string 查询交易_内
         {
             get => (string)this["查询交易_内"];
@@ -1317,7 +1317,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("查询信息")]
+        [global::System.Configuration.DefaultSettingValueAttribute("我的积分")]
         public string 查询信息
         {
             get => (string)this["查询信息"];
@@ -1325,7 +1325,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("查询发展下级")]
+        [global::System.Configuration.DefaultSettingValueAttribute("礼品列表")]
         public string 查询发展下级
         {
             get => (string)this["查询发展下级"];
@@ -1341,7 +1341,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("查询图片红包")]
+        [global::System.Configuration.DefaultSettingValueAttribute("导购")]
         public string 查询图片红包
         {
             get => (string)this["查询图片红包"];
@@ -1389,7 +1389,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("查询玩家")]
+        [global::System.Configuration.DefaultSettingValueAttribute("拉黑")]
         public string 查询玩家
         {
             get => (string)this["查询玩家"];
@@ -1397,7 +1397,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("查询订单")]
+        [global::System.Configuration.DefaultSettingValueAttribute("绑定订单")]
         public string 查询订单
         {
             get => (string)this["查询订单"];
@@ -1405,7 +1405,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("查询订单Orderid")]
+        [global::System.Configuration.DefaultSettingValueAttribute("绑定订单")]
         public string 查询订单Orderid
         {
             get => (string)this["查询订单Orderid"];
@@ -1453,7 +1453,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("添加用户")]
+        [global::System.Configuration.DefaultSettingValueAttribute("签到")]
         public string 添加用户
         {
             get => (string)this["添加用户"];
@@ -1501,7 +1501,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("自动提交")]
+        [global::System.Configuration.DefaultSettingValueAttribute("签到")]
         public string 自动提交
         {
             get => (string)this["自动提交"];
@@ -1557,7 +1557,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("领取积分")]
+        [global::System.Configuration.DefaultSettingValueAttribute("积分变动")]
         public string 领取积分
         {
             get => (string)this["领取积分"];
@@ -1565,7 +1565,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("领取系统红包")]
+        [global::System.Configuration.DefaultSettingValueAttribute("zz1")]
         public string 领取系统红包
         {
             get => (string)this["领取系统红包"];
@@ -1573,7 +1573,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("领取红包")]
+        [global::System.Configuration.DefaultSettingValueAttribute("签到")]
         public string 领取红包
         {
             get => (string)this["领取红包"];

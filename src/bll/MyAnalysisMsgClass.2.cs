@@ -306,7 +306,7 @@ namespace BRARITIA.bll
                         }
                         else if (InviteUin != string.Empty)
                         {
-                            msgs = Settings.Default.msg15.Replace("[邀nn]", MyConvertClass.GetEmoji(MyFindClass.User_UinToNicName(Uin, Uin))).Replace("[nn]", MyConvertClass.GetEmoji(InviteUin));
+                            msgs = Settings.Default.msg15.Replace("[邀nn]", MyConvertClass.GetEmoji(MyFindClass.User_UinToNicName(InviteUin, msgusername))).Replace("[nn]", MyConvertClass.GetEmoji(MyFindClass.User_UserNameToNicName(UserName)));
                         }
                     }
                     MyActionClass.SendWxMsg(msgs, msgusername);

@@ -46,7 +46,7 @@ namespace BRARITIA.bll
 
                         // Two notice layouts are tried in turn. type records which one matched,
                         // and the switch below uses it to pick which capture group is the inviter
-                        // and which holds the invitees.
+                        // and which holds the invitees: "A" 邀请"B" and "A"邀请你和"B".
                         var match = Regex.Match(contentstr, "(.*)\"(.*)\" 邀请\"(.*)\" 加入群聊");
                         if (!match.Success)
                         {
@@ -64,12 +64,12 @@ namespace BRARITIA.bll
                             switch (type)
                             {
                                 case 0:
-                                    yqrname = match.Groups[1].Value;
-                                    byqrname = match.Groups[2].Value;
+                                    yqrname = match.Groups[2].Value;
+                                    byqrname = match.Groups[3].Value;
                                     break;
                                 case 1:
-                                    yqrname = match.Groups[2].Value;
-                                    byqrname = match.Groups[1].Value;
+                                    yqrname = match.Groups[1].Value;
+                                    byqrname = match.Groups[2].Value;
                                     break;
                             }
                             List<string> blist = new List<string>();
@@ -438,7 +438,7 @@ namespace BRARITIA.bll
                         {
                             var groupuserlist = MyForm.MainForm.wx.GroupList.Find(j => j.ChatRoomID == chatroomid)?.MemberList;
                             // Members no longer in the cached group list are left alone.
-                            var i = groupuserlist.Find(k => k.UserName == username);
+                            var i = groupuserlist?.Find(k => k.UserName == username);
                             if (i == null)
                             {
                                 return;

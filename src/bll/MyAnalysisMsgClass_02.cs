@@ -791,10 +791,10 @@ namespace BRARITIA.bll
                         .Replace("[--商品口令--]", gi.GoodsList[gi.Index].Tkl);
 
                 // With addintegraltype 1, points are computed from LastPrice. Otherwise [--积分--]
-                // is not filled in, and only the [--是否发布积分--] flag is stripped.
+                // is not filled in. The [--是否发布积分--] flag is stripped either way.
                 if (Settings.Default.addintegraltype == 1)
                 {
-                    per_msg = per_msg.Replace("[--积分--]", MyAliClass.GetIntegral(gi.GoodsList[gi.Index].LastPrice, gi.GoodsList[gi.Index].LastPrice).ToString());
+                    per_msg = per_msg.Replace("[--积分--]", MyAliClass.GetIntegral(gi.GoodsList[gi.Index].LastPrice, gi.GoodsList[gi.Index].LastPrice).ToString()).Replace("[--是否发布积分--]", string.Empty);
                 }
                 else if (per_msg.Contains("[--是否发布积分--]"))
                 {
@@ -884,7 +884,7 @@ namespace BRARITIA.bll
                     Thread.Sleep(1500);
                     while (true)
                     {
-                        var thanitem = MainForm.wx.ActionList.FindAll(action => action.ActionType == 1 && (action.ActionData as MyInfoClass.wxActionInfo_send).Type == 2);
+                        var thanitem = MainForm.wx.ActionList.FindAll(action => action.ActionType == 1 && (action.ActionData as MyInfoClass.wxActionInfo_send)?.Type == 2);
                         if (thanitem != null && thanitem.Count > 0)
                         {
                             Thread.Sleep(2500);

@@ -15,7 +15,7 @@ namespace BRARITIA.bll
         //关键词回复对比
         public static void CheckReplyContent(string contentr, string username, string nicname, int type, string msgusername)
         {
-            if (BRARITIA.Properties.Settings.Default.WithoutReplyWhitList && IsWhiteListUser(User_UserNameToWxh(username)))
+            if (BRARITIA.Properties.Settings.Default.WithoutReplyWhitList && IsWhiteListUser(User_UserNameToUin(username)))
             {
                 return;
             }
