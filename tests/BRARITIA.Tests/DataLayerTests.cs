@@ -73,6 +73,14 @@ namespace BRARITIA.Tests
             }
             MainForm.AliIsLogin = false;
             MainForm.OrderDT.Reset();
+            MainForm.wx = new wxAction();
+            wxAction.wxUserName = string.Empty;
+            MainForm.MonitorList.Clear();
+            MainForm.MyCodeList.Clear();
+            MainForm.WhiteList.Clear();
+            MainForm.BalckList.Clear();
+            MainForm.GiftList.Clear();
+            MainForm.BackIntegralList.Clear();
             MyWxDBClass.DbPath = oldPath;
             SQLiteConnection.ClearAllPools();
             Directory.Delete(dir, true);
