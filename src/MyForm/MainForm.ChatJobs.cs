@@ -50,7 +50,7 @@ namespace BRARITIA.MyForm
         {
             LoadChatRules();
             sweepTimer = new System.Threading.Timer(state => SweepMembers(), null, 10000, 60000);
-            FormClosing += (s, e) => sweepTimer.Dispose();
+            Disposed += (s, e) => sweepTimer.Dispose();
         }
 
         /// <summary>

@@ -397,7 +397,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("[nn] 的邀请人是 [邀nn]")]
+        [global::System.Configuration.DefaultSettingValueAttribute("[邀nn] 的邀请人是 [nn]")]
         public string msg15
         {
             get => (string)this["msg15"];

@@ -306,7 +306,7 @@ namespace BRARITIA.bll
                         }
                         else if (InviteUin != string.Empty)
                         {
-                            msgs = Settings.Default.msg15.Replace("[邀nn]", MyConvertClass.GetEmoji(MyFindClass.User_UinToNicName(InviteUin, msgusername))).Replace("[nn]", MyConvertClass.GetEmoji(MyFindClass.User_UserNameToNicName(UserName)));
+                            msgs = Settings.Default.msg15.Replace("[邀nn]", MyConvertClass.GetEmoji(MyFindClass.User_UinToNicName(Uin, msgusername))).Replace("[nn]", MyConvertClass.GetEmoji(InviteUin));
                         }
                     }
                     MyActionClass.SendWxMsg(msgs, msgusername);

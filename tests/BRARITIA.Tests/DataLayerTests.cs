@@ -40,9 +40,6 @@ namespace BRARITIA.Tests
             MyWxDBClass.DbPath = Path.Combine(dir, "Data", "test.db");
             wxAction.wxUserName = Bot;
             MainForm.wx = new wxAction();
-            MainForm.MonitorList.Clear();
-            MainForm.MonitorList.Add(Group);
-            MainForm.MyCodeList.Clear();
             MainForm.AliIsLogin = true;
             MainForm.WhiteList.Clear();
             MainForm.BalckList.Clear();
@@ -59,6 +56,9 @@ namespace BRARITIA.Tests
             MainForm.wx.GroupList.Add(g);
             // The program starts on a new file: the schema is created.
             forms.Add(new MainForm());
+            MainForm.MonitorList.Clear();
+            MainForm.MonitorList.Add(Group);
+            MainForm.MyCodeList.Clear();
         }
 
         public void Dispose()
@@ -149,7 +149,10 @@ namespace BRARITIA.Tests
             MainForm.GiftList.Clear();
             MainForm.BackIntegralList.Clear();
             MainForm.OrderDT.Reset();
+            List<MyCodeClass> codes = MainForm.MyCodeList;
             forms.Add(new MainForm());
+            MainForm.MonitorList.Add(Group);
+            MainForm.MyCodeList = codes;
         }
 
         private MyWxDBClass.UserIntegralInfo Points(string uin)
@@ -256,7 +259,7 @@ namespace BRARITIA.Tests
             Assert.Equal(" 共邀请 2 人，退群 1 人，有效 1 人", Say("群邀ALICE"));
             Assert.Equal(" 暂无邀请记录", Say("群邀BOB"));
             // With names blank, the inviter is told by Uin.
-            Assert.Equal("alice_wx 的邀请人是 ", Say("谁邀请BOB"));
+            Assert.Equal(" 的邀请人是 alice_wx", Say("谁邀请BOB"));
             string inviter;
             Assert.True(MyWxDBClass.GetInviteeUin("carol_wx", out inviter));
             Assert.Equal("alice_wx", inviter);
