@@ -11,7 +11,7 @@ namespace BRARITIA.bll
         /// </summary>
         public static void SendWxMsg(string msg, string tousername)
         {
-            MainForm.wx.ActionList.Add(new MyInfoClass.wxActionInfo
+            MyInfoClass.wxActionInfo action = new MyInfoClass.wxActionInfo
             {
                 ActionType = 1,
                 AddTime = DateTime.Now,
@@ -23,7 +23,12 @@ namespace BRARITIA.bll
                     FromUserName = wxAction.wxUserName,
                     ToUserName = tousername
                 }
-            });
+            };
+            // The client's action thread removes from the list under this lock.
+            lock (MainForm.wx.ActionList)
+            {
+                MainForm.wx.ActionList.Add(action);
+            }
         }
     }
 }

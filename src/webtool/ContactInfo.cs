@@ -1,10 +1,17 @@
+using Newtonsoft.Json;
+
 namespace BRARITIA.webtool
 {
     /// <summary>
-    /// A contact of webwxinit and webwxbatchgetcontact: the same fields as MemberInfo.
+    /// A contact of webwxinit and webwxbatchgetcontact: the fields of MemberInfo plus the group owner.
     /// </summary>
     public class ContactInfo : MemberInfo
     {
+        /// <summary>
+        /// The owner's UserName; only groups carry it.
+        /// </summary>
+        [JsonProperty("ChatRoomOwner")]
+        public string ChatRoomOwner = string.Empty;
     }
 
     /// <summary>
