@@ -121,7 +121,7 @@ namespace BRARITIA.webtool
                     {
                         LoadAccount();
                         State = "已登录";
-                        ShowLog.Show("微信已登录: " + wxNicName + "，好友 " + UserList.Count(u => u.IsFriend) + " 个，群 " + GroupList.Count + " 个", Color.Green);
+                        ShowLog.Show("微信已登录: " + wxNicName + "，好友 " + UserList.Count(u => u.IsFriend) + " 个，群 " + GroupList.Count + " 个: " + string.Join("、", GroupList.Select(g => g.NickName + "(" + g.MemberList.Count + "人)")), Color.Green);
                         SyncLoop();
                     }
                 }
@@ -212,6 +212,14 @@ namespace BRARITIA.webtool
             {
                 UserList.Clear();
             }
+            // The chats of webwxinit are contacts; the friends are those of webwxgetcontact.
+            foreach (ContactInfo contact in init.ContactList)
+            {
+                if (!contact.UserName.StartsWith("@@"))
+                {
+                    ApplyContact(contact, false);
+                }
+            }
             List<MemberInfo> contacts = new List<MemberInfo>(init.ContactList);
             long seq = 0;
             do
@@ -221,7 +229,7 @@ namespace BRARITIA.webtool
                 seq = data.Seq;
             }
             while (seq != 0 && !stopping);
-            foreach (MemberInfo contact in contacts)
+            foreach (MemberInfo contact in contacts.Skip(init.ContactList.Length))
             {
                 if (!contact.UserName.StartsWith("@@"))
                 {

@@ -16,10 +16,11 @@ It keeps what the account sent and changed.
 A person acts through the control API or the page at "/":
   GET  /control/state   people, groups with members, pending requests, what the account did
   POST /control/post    {"chat": group or person key, "from": person key, "kind": "text" |
-                        "image" | "request" | "invite", "text": ..., "form": "cmd" | "mod" | "log",
+                        "image" | "request" | "invite", "text": ..., "form": "cmd" | "nick" | "mod" | "log",
                         "image": base64 bytes, "who": "key1,key2" (for invite)}
 The message texts are the forms the program's chat code parses (src/bll/MyAnalysisMsgClass*.cs):
-group text "cmd" = "@<sender UserName>\u2005<text>" (commands), "mod" = "@<sender><msgsource>
+group text "cmd" = "@<sender UserName>\u2005<text>" (commands in a monitored group), "nick" =
+"群昵称:<sender UserName> 消息内容:<text>" (commands in another group), "mod" = "@<sender><msgsource>
 <atuserlist><sender></atuserlist></msgsource>:<br/><text>" (moderation), "log" = "<msg>...
 <atuserlist><sender></atuserlist>...<sender>:<br/><text></msg>" (log and auto-reply; images use
 it); friend text is the plain text; an invite is the MsgType 10000 notice
@@ -158,6 +159,8 @@ class World:
             form = req.get("form") or ("cmd" if kind == "text" else "log")
             if form == "cmd":
                 content = "@" + un + "\u2005" + text
+            elif form == "nick":
+                content = "群昵称:" + un + " 消息内容:" + text
             elif form == "mod":
                 content = "@" + un + "<msgsource><atuserlist>" + un + "</atuserlist></msgsource>:<br/>" + text
             else:
@@ -423,7 +426,7 @@ PAGE = """<!doctype html><meta charset="utf-8"><title>web-WeChat stand-in</title
 <h3>web-WeChat stand-in (not WeChat)</h3>
 <p>As <select id=from></select> in <select id=chat></select>
 <select id=kind><option>text<option>image<option>request<option>invite</select>
-form <select id=form><option value="">default<option>cmd<option>mod<option>log</select>
+form <select id=form><option value="">default<option>cmd<option>nick<option>mod<option>log</select>
 who <input id=who size=10 placeholder="key,key"> <input id=text size=40 placeholder="text">
 <input id=image type=file accept="image/*"> <button onclick="post()">post</button> <span id=res></span></p>
 <h4>Groups</h4><div id=groups></div><h4>People</h4><div id=people></div><h4>What the account did</h4><div id=sent></div>
