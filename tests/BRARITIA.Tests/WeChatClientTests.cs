@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using BRARITIA.bll;
+using BRARITIA.MyForm;
+using BRARITIA.webtool;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARITIA.Tests
+{
+    /// <summary>
+    /// The web-WeChat client against the stand-in of stubs/wechat, which each test starts on a
+    /// free port.
+    /// </summary>
+    public class WeChatClientTests : IDisposable
+    {
+        private readonly Process server;
+        private readonly string baseUrl;
+        private readonly wxAction saved = MainForm.wx;
+        private readonly wxAction client = new wxAction();
+        private readonly object oldPath;
+        private readonly ConcurrentQueue<string> log = new ConcurrentQueue<string>();
+
+        public WeChatClientTests()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "stubs/wechat/server.py")))
+            {
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
+            }
+            server = Process.Start(new ProcessStartInfo("python3", "stubs/wechat/server.py --port " + port + " --data stubs/wechat/account.json") { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true });
+            server.StandardOutput.ReadLine();
+            baseUrl = "http://127.0.0.1:" + port + "/";
+            oldPath = Setting("WxServerPath", baseUrl);
+            MainForm.sendlog = (type, uin, nic, msg, c, g, u) => log.Enqueue(msg);
+            MainForm.wx = client;
+            client.Start();
+            Until(() => client.State == "已登录" && client.GroupList.Count == 2);
+        }
+
+        public void Dispose()
+        {
+            client.Stop();
+            MainForm.wx = saved;
+            MainForm.sendlog = null;
+            wxAction.wxUserName = string.Empty;
+            wxAction.wxNicName = string.Empty;
+            Setting("WxServerPath", oldPath);
+            server.Kill();
+            server.WaitForExit();
+            server.Dispose();
+        }
+
+        [Fact]
+        public void SyncReply_ReachesAnalysisMsg_AndAQueuedReplyLeavesThroughTheClient()
+        {
+            MyInfoClass.wxGroupInfo group = client.GroupList.Single(g => g.NickName == "福利群1");
+            Assert.Equal("7000001", group.ChatRoomID);
+            Assert.Equal(wxAction.wxUserName, group.ChatRoomOwner);
+            Assert.Equal(new[] { "bot_helper", "alice_wx", "bob_wx", "carol_wx" }, group.MemberList.Select(m => m.Wxh));
+            Assert.Equal("alice_wx", MyFindClass.User_UserNameToWxh(UserName("alice")));
+
+            Post("{\"from\":\"bob\",\"chat\":\"bob\",\"kind\":\"text\",\"text\":\"你好机器人\"}");
+            Until(() => log.Contains("你好机器人"));
+
+            MyActionClass.SendWxMsg("收到", UserName("bob"));
+            Until(() => Sent().Any(s => (string)s["kind"] == "text" && (string)s["to"] == "bob" && (string)s["content"] == "收到"));
+            Until(() => client.ActionList.Count == 0);
+        }
+
+        [Fact]
+        public void FriendRequest_IsAcceptedByTheChatCodesAction_AndTheNewFriendJoinsUserList()
+        {
+            object old = Setting("user_autoaddme", true);
+            try
+            {
+                Post("{\"from\":\"erin\",\"kind\":\"request\",\"text\":\"我是erin\"}");
+                Until(() => Sent().Any(s => (string)s["kind"] == "accept" && (string)s["to"] == "erin"));
+                Until(() => MyFindClass.IsFriend(UserName("erin")));
+            }
+            finally
+            {
+                Setting("user_autoaddme", old);
+            }
+        }
+
+        [Fact]
+        public void VerifyWithAWrongTicket_Fails()
+        {
+            Post("{\"from\":\"erin\",\"kind\":\"request\",\"text\":\"hi\"}");
+            object reply = Carry(MyInfoClass.SendType.通过好友验证, new MyInfoClass.wxActionInfo_verifymsg { UserName = UserName("erin"), Ticket = "wrong" }, false);
+            Assert.Equal(1, ((webwxoplogData)reply).BaseResponse.Ret);
+        }
+
+        [Fact]
+        public void RemovingAMember_HandsTheActionDataToTheCallbacks_AndFailsWhereTheAccountIsNotOwner()
+        {
+            string g1 = client.GroupList.Single(g => g.NickName == "福利群1").UserName;
+            var remove = new MyInfoClass.wxActionInfo_edituser { GroupUserName = g1, Type = 0 };
+            remove.UserNameList.Add(UserName("bob"));
+            Assert.Same(remove, Carry(MyInfoClass.SendType.增删成员, remove, true));
+            Assert.Contains(Sent(), s => (string)s["kind"] == "remove" && (string)s["member"] == "bob");
+            Until(() => client.GroupList.Single(g => g.UserName == g1).MemberList.Count == 3);
+
+            string g2 = client.GroupList.Single(g => g.NickName == "闲聊群").UserName;
+            var notOwner = new MyInfoClass.wxActionInfo_edituser { GroupUserName = g2, Type = 0 };
+            notOwner.UserNameList.Add(UserName("dave"));
+            Assert.Same(notOwner, Carry(MyInfoClass.SendType.增删成员, notOwner, false));
+        }
+
+        [Fact]
+        public void GetInfo_HandsTheBatchReplyToSuccess_AndUnknownUsersFail()
+        {
+            string g1 = client.GroupList.Single(g => g.NickName == "福利群1").UserName;
+            var info = new MyInfoClass.wxActionInfo_getinfo { GroupUserName = g1 };
+            info.UserNameList.Add(UserName("carol"));
+            var reply = (webwxbatchgetcontactData)Carry(MyInfoClass.SendType.获取详细信息, info, true);
+            Assert.Equal("carol_wx", reply.ContactList.Single().Alias);
+
+            var unknown = new MyInfoClass.wxActionInfo_getinfo { GroupUserName = g1 };
+            unknown.UserNameList.Add("@nobody");
+            Carry(MyInfoClass.SendType.获取详细信息, unknown, false);
+        }
+
+        [Fact]
+        public void SendingText_ToAnUnknownChatFails()
+        {
+            var reply = (webwxsendmsgData)Carry(MyInfoClass.SendType.发送内容, new MyInfoClass.wxActionInfo_send { Type = 2, Content = "x", ToUserName = "@nobody" }, false);
+            Assert.NotEqual(0, reply.BaseResponse.Ret);
+        }
+
+        [Fact]
+        public void SendingAnImage_FailsWhileTheUploadFormsEncodingNameIsHidden()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
+            new Bitmap(4, 4).Save(path);
+            try
+            {
+                var reply = (BaseResponse)Carry(MyInfoClass.SendType.发送内容, new MyInfoClass.wxActionInfo_send { Type = 1, ImagePath = path, ToUserName = UserName("alice") }, false);
+                Assert.Equal(-1, reply.Ret);
+                Assert.DoesNotContain(Sent(), s => (string)s["kind"] == "image");
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
+        /// Queues one action and waits for its callback; returns the callback's argument.
+        /// </summary>
+        private object Carry(MyInfoClass.SendType kind, object data, bool success)
+        {
+            object argument = null;
+            bool? succeeded = null;
+            var action = new MyInfoClass.wxActionInfo { ActionType = 1, SendType = kind, ActionData = data };
+            action.ActionSuccess += o => { argument = o; succeeded = true; };
+            action.ActionFail += o => { argument = o; succeeded = false; };
+            lock (client.ActionList)
+            {
+                client.ActionList.Add(action);
+            }
+            Until(() => succeeded.HasValue);
+            Assert.Equal(success, succeeded.Value);
+            Assert.DoesNotContain(action, client.ActionList);
+            return argument;
+        }
+
+        private string Post(string json)
+        {
+            using (WebClient web = new WebClient { Encoding = Encoding.UTF8 })
+            {
+                string reply = web.UploadString(baseUrl + "control/post", json);
+                Assert.Contains("\"ok\": true", reply);
+                return reply;
+            }
+        }
+
+        private JObject State()
+        {
+            using (WebClient web = new WebClient { Encoding = Encoding.UTF8 })
+            {
+                return JObject.Parse(web.DownloadString(baseUrl + "control/state"));
+            }
+        }
+
+        private JToken[] Sent()
+        {
+            return State()["sent"].ToArray();
+        }
+
+        private string UserName(string key)
+        {
+            return (string)State()["people"].Single(p => (string)p["key"] == key)["UserName"];
+        }
+
+        private static object Setting(string name, object value)
+        {
+            Type type = typeof(MainForm).Assembly.GetType("BRARITIA.Properties.Settings");
+            object settings = type.GetProperty("Default").GetValue(null);
+            object old = type.GetProperty(name).GetValue(settings);
+            type.GetProperty(name).SetValue(settings, value);
+            return old;
+        }
+
+        private static void Until(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(15);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Thread.Sleep(50);
+            }
+        }
+    }
+}
