@@ -64,10 +64,16 @@ namespace BRARITIA.webtool
 
         private volatile bool stopping;
 
+        private string lastError = string.Empty;
+
         private readonly List<HttpWebRequest> pending = new List<HttpWebRequest>();
 
         public void Start()
         {
+            if (syncThread != null && syncThread.IsAlive)
+            {
+                return;
+            }
             baseUrl = Settings.Default.WxServerPath.TrimEnd('/') + "/";
             stopping = false;
             syncThread = new Thread(Run) { IsBackground = true, Name = "wx-sync" };
@@ -121,6 +127,7 @@ namespace BRARITIA.webtool
                     {
                         LoadAccount();
                         State = "已登录";
+                        lastError = string.Empty;
                         ShowLog.Show("微信已登录: " + wxNicName + "，好友 " + UserList.Count(u => u.IsFriend) + " 个，群 " + GroupList.Count + " 个: " + string.Join("、", GroupList.Select(g => g.NickName + "(" + g.MemberList.Count + "人)")), Color.Green);
                         SyncLoop();
                     }
@@ -131,8 +138,13 @@ namespace BRARITIA.webtool
                     {
                         return;
                     }
-                    State = "连接失败";
-                    ShowLog.Show("微信连接失败: " + ex.Message, Color.Red);
+                    // A service that stays away is logged once, not at every retry.
+                    State = "连接失败: " + ex.Message;
+                    if (lastError != ex.Message)
+                    {
+                        lastError = ex.Message;
+                        ShowLog.Show("微信" + State + "，5 秒后重试", Color.Red);
+                    }
                 }
                 sid = string.Empty;
                 for (int i = 0; i < 50 && !stopping; i++)
