@@ -99,9 +99,17 @@ namespace BRARITIA.Tests
         [Fact]
         public void VerifyWithAWrongTicket_Fails()
         {
-            Post("{\"from\":\"erin\",\"kind\":\"request\",\"text\":\"hi\"}");
-            object reply = Carry(MyInfoClass.SendType.通过好友验证, new MyInfoClass.wxActionInfo_verifymsg { UserName = UserName("erin"), Ticket = "wrong" }, false);
-            Assert.Equal(1, ((webwxoplogData)reply).BaseResponse.Ret);
+            object old = Setting("user_autoaddme", false);
+            try
+            {
+                Post("{\"from\":\"erin\",\"kind\":\"request\",\"text\":\"hi\"}");
+                object reply = Carry(MyInfoClass.SendType.通过好友验证, new MyInfoClass.wxActionInfo_verifymsg { UserName = UserName("erin"), Ticket = "wrong" }, false);
+                Assert.Equal(1, ((webwxoplogData)reply).BaseResponse.Ret);
+            }
+            finally
+            {
+                Setting("user_autoaddme", old);
+            }
         }
 
         [Fact]
@@ -174,7 +182,10 @@ namespace BRARITIA.Tests
             }
             Until(() => succeeded.HasValue);
             Assert.Equal(success, succeeded.Value);
-            Assert.DoesNotContain(action, client.ActionList);
+            lock (client.ActionList)
+            {
+                Assert.DoesNotContain(action, client.ActionList);
+            }
             return argument;
         }
 
