@@ -19,6 +19,8 @@ namespace BRARITIA.MyForm
 
         private readonly Timer wxTimer = new Timer { Interval = 1000 };
 
+        private int shownGroups = -1;
+
         partial void InitWeChat()
         {
             statusStrip.Items.Add(wxStateLabel);
@@ -53,6 +55,12 @@ namespace BRARITIA.MyForm
             }
             wxAccountLabel.Text = "账号: " + wxAction.wxNicName;
             wxCountLabel.Text = "好友 " + friends + " 个，群 " + groups + " 个";
+            // Once the groups are loaded (or change), the monitored ones get this session's names.
+            if (groups != shownGroups)
+            {
+                shownGroups = groups;
+                RefreshMonitorList();
+            }
         }
     }
 }

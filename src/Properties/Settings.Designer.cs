@@ -69,7 +69,7 @@ namespace BRARITIA.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool deluserreply
         {
             get => (bool)this["deluserreply"];

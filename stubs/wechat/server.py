@@ -15,7 +15,8 @@ It keeps what the account sent and changed.
 
 A person acts through the control API or the page at "/":
   GET  /control/state   people, groups with members, pending requests, what the account did
-  POST /control/post    {"chat": group or person key, "from": person key, "kind": "text" |
+  POST /control/post    {"chat": group or person key, "from": person key (the account's own key
+                        posts its own text, as typed on another device), "kind": "text" |
                         "image" | "request" | "invite", "text": ..., "form": "cmd" | "nick" | "mod" | "log",
                         "image": base64 bytes, "who": "key1,key2" (for invite)}
 The message texts are the forms the program's chat code parses (src/bll/MyAnalysisMsgClass*.cs):
@@ -128,9 +129,16 @@ class World:
     def post(self, req):
         kind = req.get("kind", "text")
         sender = self.people.get(req.get("from", ""))
-        if sender is None or sender is self.bot:
+        if sender is None:
             return {"ok": False, "error": "unknown sender"}
         text = req.get("text", "")
+        if sender is self.bot:
+            # The account's own text typed on another device (the operator's phone): web-WeChat
+            # syncs it back to the web client as a message from the account, without a prefix.
+            chat = self.groups.get(req.get("chat", "")) or self.people.get(req.get("chat", ""))
+            if chat is None or chat is self.bot or kind != "text":
+                return {"ok": False, "error": "the account posts text into a group or a friend chat"}
+            return {"ok": True, "MsgId": self.add_msg(1, self.bot["UserName"], chat["UserName"], text)}
         if kind == "request":
             if sender.get("friend"):
                 return {"ok": False, "error": "already a friend"}
@@ -180,7 +188,9 @@ class World:
             return {"ok": False, "error": "unknown person or already a member"}
         g["members"].extend({"key": p["key"]} for p in people)
         self.push("mod", g["key"])
-        notice = '"%s" 邀请"%s" 加入群聊' % (inviter["NickName"], "、".join(p["NickName"] for p in people))
+        # The notice names the inviter by the group card (DisplayName) where one is set.
+        card = next((m.get("DisplayName") for m in g["members"] if m["key"] == inviter["key"]), "")
+        notice = '"%s" 邀请"%s" 加入群聊' % (card or inviter["NickName"], "、".join(p["NickName"] for p in people))
         return {"ok": True, "MsgId": self.add_msg(10000, g["UserName"], self.bot["UserName"], notice)}
 
     # ---- what the account does
