@@ -136,6 +136,32 @@ namespace BRARITIA.Tests
         }
 
         [Fact]
+        public void FriendSignIn_ThroughTheShippedCommandTable_AwardsThePointsOnce()
+        {
+            var analysis = Start();
+            string old = MyWxDBClass.DbPath;
+            MyWxDBClass.DbPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "brchat-" + System.Guid.NewGuid().ToString("N"), "chat.db");
+            try
+            {
+                analysis.Receive(1, Alice, Bot, "签到");
+                analysis.Receive(1, Alice, Bot, "签到");
+
+                var replies = SentTexts(Alice);
+                Assert.Equal(2, replies.Count);
+                Assert.Contains(Settings.Default.qdintegral.ToString(), replies[0]);
+                Assert.NotEqual(replies[0], replies[1]);
+                MyWxDBClass.GetIntegral("1001", out int points);
+                Assert.Equal(Settings.Default.qdintegral, points);
+            }
+            finally
+            {
+                System.Data.SQLite.SQLiteConnection.ClearAllPools();
+                System.IO.Directory.Delete(System.IO.Path.GetDirectoryName(MyWxDBClass.DbPath), true);
+                MyWxDBClass.DbPath = old;
+            }
+        }
+
+        [Fact]
         public void GuideSubscription_FromAFriend_IsConfirmedAndNeedsAlimama()
         {
             var analysis = Start();
