@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using BRARITIA.bll;
+using BRARITIA.manage;
+using BRARITIA.MyForm;
+using BRARITIA.webtool;
+using Xunit;
+using static BRARITIA.webtool.Ali14;
+
+namespace BRARITIA.Tests
+{
+    /// <summary>
+    /// Alimama side: the order sync's state changes (MyAliClass.UpdateOrder), the points of an
+    /// order (GetIntegral), the estimates, and the goods-guide requests against the stand-in.
+    /// </summary>
+    public class AlimamaTests : IDisposable
+    {
+        private readonly ApplicationSettingsBase settings = AliStub.Settings();
+        private readonly int addintegraltype;
+        private readonly List<MyInfoClass.IntegralSettingInfo> backIntegral;
+
+        public AlimamaTests()
+        {
+            addintegraltype = (int)settings["addintegraltype"];
+            backIntegral = new List<MyInfoClass.IntegralSettingInfo>(MainForm.BackIntegralList);
+            AliStub.NewOrderTable();
+        }
+
+        public void Dispose()
+        {
+            settings["addintegraltype"] = addintegraltype;
+            MainForm.BackIntegralList.Clear();
+            MainForm.BackIntegralList.AddRange(backIntegral);
+            MainForm.OrderDT = new DataTable();
+        }
+
+        private static void UpdateOrder(PaymentList payment)
+        {
+            try
+            {
+                typeof(MyAliClass).GetMethod("UpdateOrder", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { payment });
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        private static PaymentList Payment(string id, long state)
+        {
+            return new PaymentList { TaobaoTradeParentId = id, AuctionId = "560001", AuctionTitle = "T恤", PayStatus = state, TotalAlipayFeeString = "59.90", FinalDiscountToString = "20.00", FeeString = "11.98", CreateTime = "2024-05-01 10:00:00" };
+        }
+
+        [Fact]
+        public void UpdateOrder_KnownOrder_TakesTheNewState()
+        {
+            AliStub.AddOrder(1, "300000000000000001", 12, 120, 5);
+            AliStub.AddOrder(2, "300000000000000002", 12, 80, 6);
+            AliStub.AddOrder(3, "300000000000000003", 12, 50, null);
+
+            UpdateOrder(Payment("300000000000000001", 3));
+            UpdateOrder(Payment("300000000000000002", 13));
+            UpdateOrder(Payment("300000000000000003", 14));
+
+            Assert.Equal(3, MainForm.OrderDT.Rows.Count);
+            Assert.Equal(3, Convert.ToInt32(MainForm.OrderDT.Rows[0][4]));
+            Assert.Equal(13, Convert.ToInt32(MainForm.OrderDT.Rows[1][4]));
+            Assert.Equal(14, Convert.ToInt32(MainForm.OrderDT.Rows[2][4]));
+            Assert.Equal(120, Convert.ToInt32(MainForm.OrderDT.Rows[0][8]));
+        }
+
+        [Fact]
+        public void UpdateOrder_NewOrder_StopsAtTheBlankDateFormat()
+        {
+            // The create-time format (MyAliClass.abn) is a blank hidden text: ParseExact throws
+            // before the row is added, so no new order reaches OrderDT.
+            Assert.Throws<FormatException>(() => UpdateOrder(Payment("300000000000000009", 12)));
+            Assert.Equal(0, MainForm.OrderDT.Rows.Count);
+        }
+
+        [Fact]
+        public void UpdateOrder_ItemWithoutIds_IsSkipped()
+        {
+            AliStub.AddOrder(1, "300000000000000001", 12, 120, 5);
+            PaymentList payment = Payment("300000000000000001", 3);
+            payment.AuctionId = null;
+
+            UpdateOrder(payment);
+
+            Assert.Equal(12, Convert.ToInt32(MainForm.OrderDT.Rows[0][4]));
+        }
+
+        [Fact]
+        public void GetIntegral_ByCommission_SharesTheCommissionAsPoints()
+        {
+            settings["addintegraltype"] = 0;
+            int sddyjl = MainForm.sddyjl;
+            int jfforyuan = MainForm.jfforyuan;
+            try
+            {
+                MainForm.sddyjl = 50;
+                MainForm.jfforyuan = 100;
+                Assert.Equal(62, MyAliClass.GetIntegral(59.9, 1.23));
+                Assert.Equal(1, MyAliClass.GetIntegral(59.9, 0.001));
+            }
+            finally
+            {
+                MainForm.sddyjl = sddyjl;
+                MainForm.jfforyuan = jfforyuan;
+            }
+        }
+
+        [Fact]
+        public void GetIntegral_ByPrice_GivesThePointsOfThePriceTier()
+        {
+            settings["addintegraltype"] = 1;
+            MainForm.BackIntegralList.Clear();
+            MainForm.BackIntegralList.Add(new MyInfoClass.IntegralSettingInfo { MinPrice = 0, MaxPrice = 50, GiveIntegral = 10 });
+            MainForm.BackIntegralList.Add(new MyInfoClass.IntegralSettingInfo { MinPrice = 50.01m, MaxPrice = 200, GiveIntegral = 40 });
+
+            Assert.Equal(10, MyAliClass.GetIntegral(50, 99));
+            Assert.Equal(40, MyAliClass.GetIntegral(59.9, 0));
+            Assert.Equal(1, MyAliClass.GetIntegral(500, 99));
+        }
+
+        [Fact]
+        public void GetEstimates_BlankAddresses_GiveZeroEstimates()
+        {
+            // Every piece of the three estimate URLs is a blank hidden text, so no request goes
+            // out and nothing is read.
+            MyCookieContainer cookie = MainForm.AliCookie;
+            MainForm.AliCookie = new MyCookieContainer();
+            try
+            {
+                MyInfoClass.AliEstimatesInfo estimates = MyAliClass.GetEstimates();
+                Assert.Equal(0, estimates.ThisMonthEstimatesPrice);
+                Assert.Equal(0, estimates.TodayClickNum);
+            }
+            finally
+            {
+                MainForm.AliCookie = cookie;
+            }
+        }
+
+        [Fact]
+        public void SearchGoods_FillsTheGoodsForTheGuide()
+        {
+            using (AliStub stub = new AliStub())
+            {
+                List<MyInfoClass.AliGoodsInfo> goods = HighCommission.SearchGoods("T恤");
+                List<MyInfoClass.AliGoodsInfo> qq = HighCommission.SearchGoods("绘本");
+                List<MyInfoClass.AliGoodsInfo> none = HighCommission.SearchGoods("没有这个");
+
+                MyInfoClass.AliGoodsInfo item = Assert.Single(goods);
+                Assert.Equal("560001", item.GoodsID);
+                Assert.Equal(59.9, item.GoodsPrice);
+                Assert.Equal(49.9, item.QuanPrice);
+                Assert.Equal(49.9, item.LastPrice);
+                Assert.Equal("3210", item.Sellnum30);
+                Assert.Equal("￥T560001￥", item.Tkl);
+                Assert.Equal("http://coupon.example.invalid/560001", item.CouponLink);
+                Assert.NotEqual(string.Empty, item.PvId);
+                Assert.False(item.Qq);
+                MyInfoClass.AliGoodsInfo qqItem = Assert.Single(qq);
+                Assert.True(qqItem.Qq);
+                Assert.Equal(0, qqItem.QuanPrice);
+                Assert.Equal(45.0, qqItem.LastPrice);
+                Assert.Empty(none);
+            }
+        }
+
+        [Fact]
+        public void GetHighCommission_AppliesOnlyForAHigherCampaign()
+        {
+            using (AliStub stub = new AliStub())
+            {
+                MyCookieContainer cookie = stub.SignIn();
+                new HighCommission().getHighCommission("560001", "pv", 20.0, "棉衣小铺", cookie);
+                new HighCommission().getHighCommission("560002", "pv", 15.0, "杯具专营", cookie);
+
+                Assert.Contains("\"Exist\": true", stub.Get("pubauc/getCommonCampaignByItemId.json?itemId=560001", cookie));
+                Assert.Contains("\"Exist\": false", stub.Get("pubauc/getCommonCampaignByItemId.json?itemId=560002", cookie));
+            }
+        }
+    }
+
+    /// <summary>
+    /// Starts stubs/alimama/server.py on a free port, points Settings.AliServerPath at it and
+    /// stops it again; also builds the order table in the column order of the program.
+    /// </summary>
+    internal sealed class AliStub : IDisposable
+    {
+        private readonly Process process;
+        private readonly string oldPath;
+        private readonly string url;
+
+        public static ApplicationSettingsBase Settings()
+        {
+            Type type = typeof(MainForm).Assembly.GetType("BRARITIA.Properties.Settings");
+            return (ApplicationSettingsBase)type.GetProperty("Default", BindingFlags.Public | BindingFlags.Static).GetValue(null);
+        }
+
+        public static void NewOrderTable()
+        {
+            DataTable dt = new DataTable();
+            string[] names = { "id", "createtime", "ordernum", "title", "state", "price", "yjbl", "yj", "integral", "uid", "gid", "c11", "c12", "c13", "groupnic", "nicname", "goodsid", "roomid", "uin" };
+            Type[] types = { typeof(long), typeof(long), typeof(string), typeof(string), typeof(long), typeof(double), typeof(double), typeof(double), typeof(long), typeof(long), typeof(long) };
+            for (int i = 0; i < names.Length; i++)
+            {
+                dt.Columns.Add(names[i], i < types.Length ? types[i] : typeof(string));
+            }
+            MainForm.OrderDT = dt;
+        }
+
+        public static void AddOrder(long id, string ordernum, long state, long integral, long? uid)
+        {
+            MainForm.OrderDT.Rows.Add(id, 1714528800L, ordernum, "T恤", state, 59.9, 20.0, 11.98, integral, uid.HasValue ? (object)uid.Value : DBNull.Value, DBNull.Value,
+                DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, "560001", DBNull.Value, DBNull.Value);
+        }
+
+        public AliStub()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "stubs", "alimama", "server.py")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            }
+            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs", "alimama", "server.py") + "\" --port 0")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            string line = process.StandardOutput.ReadLine();
+            url = "http://127.0.0.1:" + line.Substring(line.LastIndexOf(':') + 1) + "/";
+            oldPath = (string)Settings()["AliServerPath"];
+            Settings()["AliServerPath"] = url;
+        }
+
+        public MyCookieContainer SignIn()
+        {
+            MyCookieContainer cookie = new MyCookieContainer();
+            MyHttpRequest request = new MyHttpRequest { Method = "POST", PostData = new byte[0] };
+            request.HttpRequest(url + "login", cookie);
+            return cookie;
+        }
+
+        public string Get(string path, MyCookieContainer cookie)
+        {
+            return new MyHttpRequest().HttpRequest(url + path, cookie);
+        }
+
+        public void Dispose()
+        {
+            Settings()["AliServerPath"] = oldPath;
+            process.Kill();
+            process.WaitForExit();
+            process.Dispose();
+        }
+    }
+}
