@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
@@ -9,6 +8,7 @@ using System.Reflection;
 using BRARITIA.bll;
 using BRARITIA.manage;
 using BRARITIA.MyForm;
+using BRARITIA.Properties;
 using BRARITIA.webtool;
 using Xunit;
 using static BRARITIA.webtool.Ali14;
@@ -21,20 +21,19 @@ namespace BRARITIA.Tests
     /// </summary>
     public class AlimamaTests : IDisposable
     {
-        private readonly ApplicationSettingsBase settings = AliStub.Settings();
         private readonly int addintegraltype;
         private readonly List<MyInfoClass.IntegralSettingInfo> backIntegral;
 
         public AlimamaTests()
         {
-            addintegraltype = (int)settings["addintegraltype"];
+            addintegraltype = Settings.Default.addintegraltype;
             backIntegral = new List<MyInfoClass.IntegralSettingInfo>(MainForm.BackIntegralList);
             AliStub.NewOrderTable();
         }
 
         public void Dispose()
         {
-            settings["addintegraltype"] = addintegraltype;
+            Settings.Default.addintegraltype = addintegraltype;
             MainForm.BackIntegralList.Clear();
             MainForm.BackIntegralList.AddRange(backIntegral);
             MainForm.OrderDT = new DataTable();
@@ -99,7 +98,7 @@ namespace BRARITIA.Tests
         [Fact]
         public void GetIntegral_ByCommission_SharesTheCommissionAsPoints()
         {
-            settings["addintegraltype"] = 0;
+            Settings.Default.addintegraltype = 0;
             int sddyjl = MainForm.sddyjl;
             int jfforyuan = MainForm.jfforyuan;
             try
@@ -119,7 +118,7 @@ namespace BRARITIA.Tests
         [Fact]
         public void GetIntegral_ByPrice_GivesThePointsOfThePriceTier()
         {
-            settings["addintegraltype"] = 1;
+            Settings.Default.addintegraltype = 1;
             MainForm.BackIntegralList.Clear();
             MainForm.BackIntegralList.Add(new MyInfoClass.IntegralSettingInfo { MinPrice = 0, MaxPrice = 50, GiveIntegral = 10 });
             MainForm.BackIntegralList.Add(new MyInfoClass.IntegralSettingInfo { MinPrice = 50.01m, MaxPrice = 200, GiveIntegral = 40 });
@@ -200,12 +199,6 @@ namespace BRARITIA.Tests
         private readonly string oldPath;
         private readonly string url;
 
-        public static ApplicationSettingsBase Settings()
-        {
-            Type type = typeof(MainForm).Assembly.GetType("BRARITIA.Properties.Settings");
-            return (ApplicationSettingsBase)type.GetProperty("Default", BindingFlags.Public | BindingFlags.Static).GetValue(null);
-        }
-
         public static void NewOrderTable()
         {
             DataTable dt = new DataTable();
@@ -238,8 +231,8 @@ namespace BRARITIA.Tests
             });
             string line = process.StandardOutput.ReadLine();
             url = "http://127.0.0.1:" + line.Substring(line.LastIndexOf(':') + 1) + "/";
-            oldPath = (string)Settings()["AliServerPath"];
-            Settings()["AliServerPath"] = url;
+            oldPath = Settings.Default.AliServerPath;
+            Settings.Default.AliServerPath = url;
         }
 
         public MyCookieContainer SignIn()
@@ -257,7 +250,7 @@ namespace BRARITIA.Tests
 
         public void Dispose()
         {
-            Settings()["AliServerPath"] = oldPath;
+            Settings.Default.AliServerPath = oldPath;
             process.Kill();
             process.WaitForExit();
             process.Dispose();
