@@ -15,7 +15,7 @@ namespace BRARITIA.MyForm
         {
             LoadDGGroupList();
             ToolStripMenuItem screensMenu = new ToolStripMenuItem("订单与推广");
-            screensMenu.DropDownItems.Add("全部订单", null, delegate { new OrderDetailForm(string.Empty).Show(this); });
+            screensMenu.DropDownItems.Add("全部订单", null, delegate { new OrderDetailForm(AllOrdersWhere).Show(this); });
             screensMenu.DropDownItems.Add("已绑定订单", null, delegate { new OrderDetailForm(BoundOrdersWhere).Show(this); });
             screensMenu.DropDownItems.Add("群推广位设置", null, delegate { new SetGroupTGForm().Show(this); });
             screensMenu.DropDownItems.Add(new ToolStripSeparator());
@@ -24,9 +24,12 @@ namespace BRARITIA.MyForm
         }
 
         /// <summary>
-        /// The filter of the order window for the orders bound to a user.
+        /// The filters of the order window (the end of its query on wx_order_tb): all orders, and
+        /// the orders bound to a user; the newest first.
         /// </summary>
-        internal const string BoundOrdersWhere = "where uid is not null";
+        internal const string AllOrdersWhere = "ORDER BY wo_createtime DESC";
+
+        internal const string BoundOrdersWhere = "WHERE wo_uid IS NOT NULL ORDER BY wo_createtime DESC";
 
         /// <summary>
         /// Reads the groups' PIDs that the group promotion window saved when it closed.

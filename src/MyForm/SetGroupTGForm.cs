@@ -448,7 +448,11 @@ namespace BRARITIA.MyForm
             dataGridView1.Size = new System.Drawing.Size(937, 451);
             dataGridView1.TabIndex = 3;
             dataGridView1.CellContentClick += dataGridView1_CellContentClick;
-            Column5.FlatStyle = FlatStyle.Popup;
+            // Mono's check-box cells refuse Popup and the form would not open there.
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                Column5.FlatStyle = FlatStyle.Popup;
+            }
             Column5.HeaderText = Column5Header();
             Column5.Name = Column5Name();
             Column5.Resizable = DataGridViewTriState.False;

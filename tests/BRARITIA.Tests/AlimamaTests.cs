@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using BRARITIA.bll;
@@ -36,7 +38,7 @@ namespace BRARITIA.Tests
             Settings.Default.addintegraltype = addintegraltype;
             MainForm.BackIntegralList.Clear();
             MainForm.BackIntegralList.AddRange(backIntegral);
-            MainForm.OrderDT = new DataTable();
+            MainForm.OrderDT.Reset();
         }
 
         private static void UpdateOrder(PaymentList payment)
@@ -57,21 +59,49 @@ namespace BRARITIA.Tests
         }
 
         [Fact]
-        public void UpdateOrder_KnownOrder_TakesTheNewState()
+        public void UpdateOrder_KnownOrder_TakesTheNewStateAndMovesThePoints()
         {
-            AliStub.AddOrder(1, "300000000000000001", 12, 120, 5);
-            AliStub.AddOrder(2, "300000000000000002", 12, 80, 6);
-            AliStub.AddOrder(3, "300000000000000003", 12, 50, null);
+            string dir = Path.Combine(Path.GetTempPath(), "brali-" + Guid.NewGuid().ToString("N"));
+            string oldPath = MyWxDBClass.DbPath;
+            MyWxDBClass.DbPath = Path.Combine(dir, "test.db");
+            try
+            {
+                string uid;
+                string msg;
+                Assert.True(MyWxDBClass.CheckUser("u1001", "爱丽丝", "alice_wx", out uid, out msg));
+                // Three paid orders bound to the user: 250 unconfirmed points, 3 unconfirmed orders.
+                MyWxDBClass.UserBindOrders("u1001", 250, 0, 0, 3, 0);
+                AliStub.AddOrder(1, "300000000000000001", 12, 120, long.Parse(uid));
+                AliStub.AddOrder(2, "300000000000000002", 12, 80, long.Parse(uid));
+                AliStub.AddOrder(3, "300000000000000003", 12, 50, long.Parse(uid));
+                AliStub.AddOrder(4, "300000000000000004", 12, 30, null);
 
-            UpdateOrder(Payment("300000000000000001", 3));
-            UpdateOrder(Payment("300000000000000002", 13));
-            UpdateOrder(Payment("300000000000000003", 14));
+                UpdateOrder(Payment("300000000000000001", 3));
+                UpdateOrder(Payment("300000000000000002", 13));
+                UpdateOrder(Payment("300000000000000003", 14));
+                UpdateOrder(Payment("300000000000000004", 3));
 
-            Assert.Equal(3, MainForm.OrderDT.Rows.Count);
-            Assert.Equal(3, Convert.ToInt32(MainForm.OrderDT.Rows[0][4]));
-            Assert.Equal(13, Convert.ToInt32(MainForm.OrderDT.Rows[1][4]));
-            Assert.Equal(14, Convert.ToInt32(MainForm.OrderDT.Rows[2][4]));
-            Assert.Equal(120, Convert.ToInt32(MainForm.OrderDT.Rows[0][8]));
+                Assert.Equal(new[] { 3, 13, 14, 3 }, new[] { 0, 1, 2, 3 }.Select(i => Convert.ToInt32(MainForm.OrderDT.Rows[i][4])).ToArray());
+                MyWxDBClass.UserIntegralInfo info;
+                Assert.True(MyWxDBClass.GetUserOrderIntegral("u1001", out info));
+                Assert.Equal(170, info.Integral);
+                Assert.Equal(0, info.WqrIntegral);
+                Assert.Equal(2, info.YqrOrderNum);
+                Assert.Equal(0, info.WqrOrderNum);
+                Assert.Equal(1, info.SxOrderNum);
+
+                // A state that changes again, from settled, moves nothing.
+                UpdateOrder(Payment("300000000000000001", 13));
+                Assert.True(MyWxDBClass.GetUserOrderIntegral("u1001", out info));
+                Assert.Equal(170, info.Integral);
+                Assert.Equal(1, info.SxOrderNum);
+            }
+            finally
+            {
+                MyWxDBClass.DbPath = oldPath;
+                SQLiteConnection.ClearAllPools();
+                Directory.Delete(dir, true);
+            }
         }
 
         [Fact]
@@ -201,20 +231,21 @@ namespace BRARITIA.Tests
 
         public static void NewOrderTable()
         {
-            DataTable dt = new DataTable();
+            DataTable dt = MainForm.OrderDT;
+            dt.Reset();
             string[] names = { "id", "createtime", "ordernum", "title", "state", "price", "yjbl", "yj", "integral", "uid", "gid", "c11", "c12", "c13", "groupnic", "nicname", "goodsid", "roomid", "uin" };
             Type[] types = { typeof(long), typeof(long), typeof(string), typeof(string), typeof(long), typeof(double), typeof(double), typeof(double), typeof(long), typeof(long), typeof(long) };
             for (int i = 0; i < names.Length; i++)
             {
                 dt.Columns.Add(names[i], i < types.Length ? types[i] : typeof(string));
             }
-            MainForm.OrderDT = dt;
         }
 
-        public static void AddOrder(long id, string ordernum, long state, long integral, long? uid)
+        public static void AddOrder(long id, string ordernum, long state, long integral, long? uid, string title = "T恤", string uin = null)
         {
-            MainForm.OrderDT.Rows.Add(id, 1714528800L, ordernum, "T恤", state, 59.9, 20.0, 11.98, integral, uid.HasValue ? (object)uid.Value : DBNull.Value, DBNull.Value,
-                DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, "560001", DBNull.Value, DBNull.Value);
+            object bound = uid.HasValue ? (object)uid.Value : DBNull.Value;
+            MainForm.OrderDT.Rows.Add(id, 1714528800L + id * 3600, ordernum, title, state, 59.9, 20.0, 11.98, integral, bound, DBNull.Value,
+                DBNull.Value, DBNull.Value, DBNull.Value, uin == null ? DBNull.Value : (object)"一群", uin == null ? DBNull.Value : (object)"爱丽丝", "560001", uin == null ? DBNull.Value : (object)"room1", (object)uin ?? DBNull.Value);
         }
 
         public AliStub()
