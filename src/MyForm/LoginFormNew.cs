@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Security.Cryptography;
 using System.Text;
 using System.Web;
 using System.Windows.Forms;
@@ -40,7 +41,7 @@ namespace BRARITIA.MyForm
             request.SetDefault();
             request.Method = "POST";
             request.PostData = Encoding.UTF8.GetBytes("user=" + HttpUtility.UrlEncode(userBox.Text)
-                + "&pwd=" + HttpUtility.UrlEncode(Program.md5(passwordBox.Text, 32))
+                + "&pwd=" + BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(passwordBox.Text))).Replace("-", string.Empty).ToLower()
                 + "&mac=" + HttpUtility.UrlEncode(Settings.Default.MacCode));
             Info info = JsonFormat.Str_To_Class<Info>(request.HttpRequest(Settings.Default.ServerPath + "login", null), out bool success);
             if (success && info.Ok)
