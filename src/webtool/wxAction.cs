@@ -40,7 +40,7 @@ namespace BRARITIA.webtool
 
         private const string Cgi = "cgi-bin/mmwebwx-bin/";
 
-        private readonly CookieContainer cookies = new CookieContainer();
+        private readonly MyCookieContainer cookies = new MyCookieContainer();
 
         private readonly string deviceId = "e" + new Random().Next(100000000, 999999999) + new Random().Next(100000, 999999);
 
@@ -98,23 +98,7 @@ namespace BRARITIA.webtool
         /// </summary>
         public Image GetImage(string msgid)
         {
-            try
-            {
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(baseUrl + Cgi + "webwxgetmsgimg?MsgID=" + msgid + "&skey=" + Uri.EscapeDataString(skey));
-                request.CookieContainer = cookies;
-                request.Timeout = 15000;
-                using (WebResponse response = request.GetResponse())
-                using (Stream stream = response.GetResponseStream())
-                {
-                    MemoryStream memory = new MemoryStream();
-                    stream.CopyTo(memory);
-                    return Image.FromStream(memory);
-                }
-            }
-            catch (Exception)
-            {
-                return null;
-            }
+            return new MyHttpRequest().HttpRequestImg(baseUrl + Cgi + "webwxgetmsgimg?MsgID=" + msgid + "&skey=" + Uri.EscapeDataString(skey), cookies);
         }
 
         private void Run()
