@@ -68,11 +68,11 @@ namespace BRARITIA.bll
         /// <summary>
         /// Goods-guide worker: a new subscription (State 1) gets the goods for its keyword from
         /// Alimama's product search and is sent item by item with SendGoods; the worker ends when
-        /// no subscription is left.
+        /// no subscription is left (its caller starts it before it adds the subscription).
         /// </summary>
         private void ThreadFun2()
         {
-            while (MainForm.GuideList.Count > 0)
+            do
             {
                 foreach (MyInfoClass.GuideInfo gi in MainForm.GuideList.ToArray())
                 {
@@ -90,6 +90,7 @@ namespace BRARITIA.bll
                 }
                 Thread.Sleep(1000);
             }
+            while (MainForm.GuideList.Count > 0);
         }
 
         /// <summary>

@@ -173,6 +173,11 @@ namespace BRARITIA.Tests
             analysis.Receive(1, Alice, Bot, "找手机");
             Assert.Equal(Settings.Default.msg23.Replace("[nn]", "").Replace("[group]", "").Replace("[key]", "手机"), SentTexts(Alice).First());
             Assert.Equal("手机", MainForm.GuideList.Single().Key);
+
+            // The worker finds no goods (no Alimama answers here), ends the run and drops the subscription.
+            ((Thread)typeof(MyAnalysisMsgClass).GetField("GuideThread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(analysis)).Join();
+            Assert.Equal("本次推荐结束", SentTexts(Alice).Last());
+            Assert.Empty(MainForm.GuideList);
         }
     }
 }
