@@ -451,9 +451,7 @@ CREATE TABLE IF NOT EXISTS wx_backintegral_tb (
         /// </summary>
         public static void UserTuiForUid(string uid, int integral)
         {
-            Try(() => Db(conn => Exec(conn,
-                "UPDATE wx_user_tb SET wu_wqrintegral = max(wu_wqrintegral - @p1, 0), wu_wqrordernum = max(wu_wqrordernum - 1, 0), wu_sxordernum = wu_sxordernum + 1 WHERE wu_id = @p0",
-                ToLong(uid), integral)));
+            MoveOrder(uid, integral, 13);
         }
 
         /// <summary>
@@ -461,9 +459,7 @@ CREATE TABLE IF NOT EXISTS wx_backintegral_tb (
         /// </summary>
         public static void UserSuccForUid(string uid, int integral)
         {
-            Try(() => Db(conn => Exec(conn,
-                "UPDATE wx_user_tb SET wu_wqrintegral = max(wu_wqrintegral - @p1, 0), wu_integral = wu_integral + @p1, wu_wqrordernum = max(wu_wqrordernum - 1, 0), wu_yqrordernum = wu_yqrordernum + 1 WHERE wu_id = @p0",
-                ToLong(uid), integral)));
+            MoveOrder(uid, integral, 3);
         }
 
         /// <summary>
@@ -471,16 +467,8 @@ CREATE TABLE IF NOT EXISTS wx_backintegral_tb (
         /// </summary>
         public static bool AddBWInfoForUserName(string username, bool isWhite)
         {
-            string uin;
-            try
-            {
-                uin = MyFindClass.User_UserNameToUin(username);
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-            if (string.IsNullOrEmpty(uin) || uin.Length < 2)
+            string uin = ResolveUin(username, null);
+            if (uin == string.Empty)
             {
                 return false;
             }
@@ -942,6 +930,24 @@ CREATE TABLE IF NOT EXISTS wx_backintegral_tb (
                     return;
             }
             Exec(conn, "UPDATE wx_user_tb SET " + set + " WHERE wu_id = @p0", ToLong(uid), sign * integral, sign);
+        }
+
+        /// <summary>
+        /// A bound paid order (12) took a new state: what the paid state gave is taken back and
+        /// what the new state gives is added.
+        /// </summary>
+        private static void MoveOrder(string uid, int integral, int state)
+        {
+            Try(() => Db(conn =>
+            {
+                using (SQLiteTransaction tran = conn.BeginTransaction())
+                {
+                    ApplyOrder(conn, uid, 12, integral, -1);
+                    ApplyOrder(conn, uid, state, integral, 1);
+                    tran.Commit();
+                }
+                return 0;
+            }));
         }
 
         private static void EditOrderRows(string ordernum, Action<DataRow> edit)

@@ -137,7 +137,7 @@ namespace BRARITIA.webtool
 
         private bool Call<T>(string url, object body, out object reply) where T : class
         {
-            T result = JsonFormat.Str_To_Class<T>(Request(url, System.Text.Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(body)), "application/json;charset=UTF-8"), out bool success);
+            T result = JsonFormat.Str_To_Class<T>(PostJson(url, body), out bool success);
             BaseResponse response = success ? (BaseResponse)typeof(T).GetProperty("BaseResponse").GetValue(result) : null;
             reply = response == null ? (object)new BaseResponse { Ret = -1, ErrMsg = typeof(T).Name } : result;
             return response != null && response.Ret == 0;

@@ -404,7 +404,12 @@ namespace BRARITIA.webtool
 
         private T Post<T>(string url, object body) where T : class
         {
-            return Parse<T>(Request(url, Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(body)), "application/json;charset=UTF-8"));
+            return Parse<T>(PostJson(url, body));
+        }
+
+        private string PostJson(string url, object body)
+        {
+            return Request(url, Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(body)), "application/json;charset=UTF-8");
         }
 
         private static T Parse<T>(string text) where T : class
@@ -462,7 +467,7 @@ namespace BRARITIA.webtool
 
         private static long Now()
         {
-            return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds;
+            return MyConvertClass.UNIX_TIMESTAMP_13(DateTime.Now);
         }
     }
 }
