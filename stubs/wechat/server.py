@@ -474,7 +474,7 @@ def main():
         Handler.world = World(json.load(f))
     srv = ThreadingHTTPServer(("127.0.0.1", a.port), Handler)
     srv.daemon_threads = True
-    print("web-WeChat stand-in on http://127.0.0.1:%d/" % a.port, flush=True)
+    print("web-WeChat stand-in on http://127.0.0.1:%d/" % srv.server_address[1], flush=True)
     srv.serve_forever()
 
 

@@ -250,18 +250,7 @@ namespace BRARITIA.Tests
 
         public AliStub()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "stubs", "alimama", "server.py")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            }
-            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs", "alimama", "server.py") + "\" --port 0")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            });
-            string line = process.StandardOutput.ReadLine();
-            url = "http://127.0.0.1:" + line.Substring(line.LastIndexOf(':') + 1) + "/";
+            process = StandIn.Start("alimama", out url);
             oldPath = Settings.Default.AliServerPath;
             Settings.Default.AliServerPath = url;
         }
@@ -282,9 +271,7 @@ namespace BRARITIA.Tests
         public void Dispose()
         {
             Settings.Default.AliServerPath = oldPath;
-            process.Kill();
-            process.WaitForExit();
-            process.Dispose();
+            StandIn.Stop(process);
         }
     }
 }

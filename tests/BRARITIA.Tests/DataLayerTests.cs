@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Threading;
 using BRARITIA.bll;
 using BRARITIA.MyForm;
+using BRARITIA.Properties;
 using BRARITIA.webtool;
 using Xunit;
 
@@ -31,9 +32,7 @@ namespace BRARITIA.Tests
         private readonly Dictionary<string, object> oldSettings = new Dictionary<string, object>();
         private readonly List<MainForm> forms = new List<MainForm>();
 
-        // Settings.Default (the class is internal to the program).
-        private static readonly ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(MainForm).Assembly
-            .GetType("BRARITIA.Properties.Settings").GetProperty("Default").GetValue(null);
+        private static readonly ApplicationSettingsBase settings = Settings.Default;
 
         public DataLayerTests()
         {

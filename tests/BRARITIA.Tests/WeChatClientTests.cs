@@ -5,11 +5,11 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using BRARITIA.bll;
 using BRARITIA.MyForm;
+using BRARITIA.Properties;
 using BRARITIA.webtool;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -26,24 +26,13 @@ namespace BRARITIA.Tests
         private readonly string baseUrl;
         private readonly wxAction saved = MainForm.wx;
         private readonly wxAction client = new wxAction();
-        private readonly object oldPath;
+        private readonly string oldPath = Settings.Default.WxServerPath;
         private readonly ConcurrentQueue<string> log = new ConcurrentQueue<string>();
 
         public WeChatClientTests()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "stubs/wechat/server.py")))
-            {
-                root = Path.GetDirectoryName(root.TrimEnd('/'));
-            }
-            server = Process.Start(new ProcessStartInfo("python3", "stubs/wechat/server.py --port " + port + " --data stubs/wechat/account.json") { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true });
-            server.StandardOutput.ReadLine();
-            baseUrl = "http://127.0.0.1:" + port + "/";
-            oldPath = Setting("WxServerPath", baseUrl);
+            server = StandIn.Start("wechat", out baseUrl);
+            Settings.Default.WxServerPath = baseUrl;
             MainForm.sendlog = (type, uin, nic, msg, c, g, u) => log.Enqueue(msg);
             MainForm.wx = client;
             client.Start();
@@ -57,10 +46,8 @@ namespace BRARITIA.Tests
             MainForm.sendlog = null;
             wxAction.wxUserName = string.Empty;
             wxAction.wxNicName = string.Empty;
-            Setting("WxServerPath", oldPath);
-            server.Kill();
-            server.WaitForExit();
-            server.Dispose();
+            Settings.Default.WxServerPath = oldPath;
+            StandIn.Stop(server);
         }
 
         [Fact]
@@ -83,7 +70,8 @@ namespace BRARITIA.Tests
         [Fact]
         public void FriendRequest_IsAcceptedByTheChatCodesAction_AndTheNewFriendJoinsUserList()
         {
-            object old = Setting("user_autoaddme", true);
+            bool old = Settings.Default.user_autoaddme;
+            Settings.Default.user_autoaddme = true;
             try
             {
                 Post("{\"from\":\"erin\",\"kind\":\"request\",\"text\":\"我是erin\"}");
@@ -92,14 +80,15 @@ namespace BRARITIA.Tests
             }
             finally
             {
-                Setting("user_autoaddme", old);
+                Settings.Default.user_autoaddme = old;
             }
         }
 
         [Fact]
         public void VerifyWithAWrongTicket_Fails()
         {
-            object old = Setting("user_autoaddme", false);
+            bool old = Settings.Default.user_autoaddme;
+            Settings.Default.user_autoaddme = false;
             try
             {
                 Post("{\"from\":\"erin\",\"kind\":\"request\",\"text\":\"hi\"}");
@@ -108,7 +97,7 @@ namespace BRARITIA.Tests
             }
             finally
             {
-                Setting("user_autoaddme", old);
+                Settings.Default.user_autoaddme = old;
             }
         }
 
@@ -215,15 +204,6 @@ namespace BRARITIA.Tests
         private string UserName(string key)
         {
             return (string)State()["people"].Single(p => (string)p["key"] == key)["UserName"];
-        }
-
-        private static object Setting(string name, object value)
-        {
-            Type type = typeof(MainForm).Assembly.GetType("BRARITIA.Properties.Settings");
-            object settings = type.GetProperty("Default").GetValue(null);
-            object old = type.GetProperty(name).GetValue(settings);
-            type.GetProperty(name).SetValue(settings, value);
-            return old;
         }
 
         private static void Until(Func<bool> condition)
