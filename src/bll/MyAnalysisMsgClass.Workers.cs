@@ -94,7 +94,8 @@ namespace BRARITIA.bll
         }
 
         /// <summary>
-        /// Sends item index of a subscription; after the last one the subscription is done.
+        /// Sends item index of a subscription, while a background thread applies for that item's
+        /// higher-commission campaign (closure bn); after the last one the subscription is done.
         /// </summary>
         private void SendGoods(MyInfoClass.GuideInfo gi, int index)
         {
@@ -103,6 +104,7 @@ namespace BRARITIA.bll
                 return;
             }
             gi.Index = index;
+            new Thread(new bn { gi = gi }.fti) { IsBackground = true }.Start(index);
             SendGoods(gi);
             if (index >= gi.GoodsList.Count)
             {

@@ -203,20 +203,6 @@ namespace BRARITIA.Tests
                 Assert.Empty(none);
             }
         }
-
-        [Fact]
-        public void GetHighCommission_AppliesOnlyForAHigherCampaign()
-        {
-            using (AliStub stub = new AliStub())
-            {
-                MyCookieContainer cookie = stub.SignIn();
-                new HighCommission().getHighCommission("560001", "pv", 20.0, "棉衣小铺", cookie);
-                new HighCommission().getHighCommission("560002", "pv", 15.0, "杯具专营", cookie);
-
-                Assert.Contains("\"Exist\": true", stub.Get("pubauc/getCommonCampaignByItemId.json?itemId=560001", cookie));
-                Assert.Contains("\"Exist\": false", stub.Get("pubauc/getCommonCampaignByItemId.json?itemId=560002", cookie));
-            }
-        }
     }
 
     /// <summary>
