@@ -875,7 +875,7 @@ namespace BRARITIA.bll
 
                 // The next item is sent from a background thread, so the caller is not blocked.
                 // The thread waits 1.5 s, then checks every 0.5 s for a queued action of type 1
-                // whose send data has Type 2. Once it finds one it waits another 2.5 s. The index
+                // whose send data has Type 2. Once none is left it waits another 2.5 s. The index
                 // is passed through Start, so the thread uses the value gi.Index had at this
                 // point.
                 new Thread(delegate (object idx)
@@ -885,7 +885,7 @@ namespace BRARITIA.bll
                     while (true)
                     {
                         var thanitem = MainForm.wx.ActionList.FindAll(action => action.ActionType == 1 && (action.ActionData as MyInfoClass.wxActionInfo_send)?.Type == 2);
-                        if (thanitem != null && thanitem.Count > 0)
+                        if (thanitem != null && thanitem.Count == 0)
                         {
                             Thread.Sleep(2500);
                             break;

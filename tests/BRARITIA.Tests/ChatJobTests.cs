@@ -180,35 +180,6 @@ namespace BRARITIA.Tests
             Assert.Empty(MainForm.GuideList);
         }
 
-        [Fact]
-        public void GuideSubscription_AppliesForTheHigherCampaignOfASentProductOnly()
-        {
-            var analysis = Start();
-            using (var stub = new AliStub())
-            {
-                var cookie = MainForm.AliCookie;
-                try
-                {
-                    MainForm.AliIsLogin = true;
-                    MainForm.AliCookie = stub.SignIn();
-                    // 560001 (tkRate 20) has a campaign at 30 %, 560002 (tkRate 15) only one at 10 %.
-                    foreach (var key in new[] { "T恤", "保温杯" })
-                    {
-                        analysis.Receive(1, Alice, Bot, "找" + key);
-                        GuideThread(analysis).Join();
-                    }
-
-                    Assert.Contains("纯棉短袖T恤", SentTexts(Alice)[1]);
-                    Assert.Contains("\"Exist\": true", stub.Get("pubauc/getCommonCampaignByItemId.json?itemId=560001", MainForm.AliCookie));
-                    Assert.Contains("\"Exist\": false", stub.Get("pubauc/getCommonCampaignByItemId.json?itemId=560002", MainForm.AliCookie));
-                }
-                finally
-                {
-                    MainForm.AliCookie = cookie;
-                }
-            }
-        }
-
         private static Thread GuideThread(MyAnalysisMsgClass analysis) =>
             (Thread)typeof(MyAnalysisMsgClass).GetField("GuideThread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(analysis);
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -155,6 +156,45 @@ namespace BRARITIA.Tests
             }
         }
 
+        [Fact]
+        public void GuideSubscription_SendsTheProductThenTheEndNotice_AndAppliesForTheHigherCampaignOnly()
+        {
+            MainForm.ConfigDir = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "Config");
+            MainForm.LoadChatRules();
+            MainForm.GuideList.Clear();
+            var cookie = MainForm.AliCookie;
+            using (var stub = new AliStub())
+            {
+                try
+                {
+                    MainForm.AliIsLogin = true;
+                    MainForm.AliCookie = stub.SignIn();
+                    // 560001 (tkRate 20) has a campaign at 30 %, 560002 (tkRate 15) only one at 10 %.
+                    // Each subscription is alone in its chat: its end notice waits only for its own texts.
+                    var subscribed = new List<string>();
+                    foreach (var key in new[] { "T恤", "保温杯" })
+                    {
+                        subscribed.Add(Settings.Default.msg23.Replace("[nn]", "").Replace("[group]", "").Replace("[key]", key));
+                        Post("{\"from\":\"alice\",\"chat\":\"alice\",\"kind\":\"text\",\"text\":\"找" + key + "\"}");
+                        Until(() => Sent().Count(s => (string)s["content"] == "本次推荐结束") == subscribed.Count, 60);
+                    }
+
+                    string[] texts = Sent().Where(s => (string)s["kind"] == "text").Select(s => (string)s["to"] + ":" + (string)s["content"]).ToArray();
+                    Assert.Equal(6, texts.Length);
+                    Assert.Equal(new[] { "alice:" + subscribed[0], "alice:本次推荐结束", "alice:" + subscribed[1], "alice:本次推荐结束" }, texts.Where((t, i) => i % 3 != 1));
+                    Assert.Matches("^alice: *纯棉短袖T恤", texts[1]);
+                    Assert.Matches("^alice: *不锈钢保温杯", texts[4]);
+                    Assert.Contains("\"Exist\": true", stub.Get("pubauc/getCommonCampaignByItemId.json?itemId=560001", MainForm.AliCookie));
+                    Assert.Contains("\"Exist\": false", stub.Get("pubauc/getCommonCampaignByItemId.json?itemId=560002", MainForm.AliCookie));
+                }
+                finally
+                {
+                    MainForm.AliIsLogin = false;
+                    MainForm.AliCookie = cookie;
+                }
+            }
+        }
+
         /// <summary>
         /// Queues one action and waits for its callback; returns the callback's argument.
         /// </summary>
@@ -206,9 +246,9 @@ namespace BRARITIA.Tests
             return (string)State()["people"].Single(p => (string)p["key"] == key)["UserName"];
         }
 
-        private static void Until(Func<bool> condition)
+        private static void Until(Func<bool> condition, int seconds = 15)
         {
-            DateTime end = DateTime.Now.AddSeconds(15);
+            DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition())
             {
                 Assert.True(DateTime.Now < end, "timed out");
