@@ -32,8 +32,7 @@ namespace BRARITIA.Tests
             var group = new MyInfoClass.wxGroupInfo { UserName = Group, NickName = "测试群", ChatRoomID = "room1", ChatRoomOwner = Bot };
             group.MemberList.AddRange(new[] { bot, alice, bob });
             MainForm.wx.GroupList.Add(group);
-            MainForm.ConfigDir = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "Config");
-            MainForm.LoadChatRules();
+            LoadShippedRules();
             MainForm.ChatRules.MonitorRoomIDs.Add("room1");
             MainForm.RefreshMonitorList();
             MainForm.WhiteList.Clear();
@@ -44,6 +43,15 @@ namespace BRARITIA.Tests
             // Removals already queued are remembered for the whole session; a test starts a new one.
             ((List<MyInfoClass.wxDelUserInfo>)typeof(MyAnalysisMsgClass).GetField("MyDelList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             return new MyAnalysisMsgClass();
+        }
+
+        /// <summary>
+        /// The command table and chat rules shipped beside the program (Config/).
+        /// </summary>
+        public static void LoadShippedRules()
+        {
+            MainForm.ConfigDir = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "Config");
+            MainForm.LoadChatRules();
         }
 
         public static void Receive(this MyAnalysisMsgClass analysis, long type, string from, string to, string content, RecommendInfo recommend = null, string ticket = null)

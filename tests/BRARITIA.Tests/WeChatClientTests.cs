@@ -159,8 +159,7 @@ namespace BRARITIA.Tests
         [Fact]
         public void GuideSubscription_SendsTheProductThenTheEndNotice_AndAppliesForTheHigherCampaignOnly()
         {
-            MainForm.ConfigDir = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "Config");
-            MainForm.LoadChatRules();
+            ChatSession.LoadShippedRules();
             MainForm.GuideList.Clear();
             var cookie = MainForm.AliCookie;
             using (var stub = new AliStub())
