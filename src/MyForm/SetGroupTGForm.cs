@@ -182,7 +182,7 @@ namespace BRARITIA.MyForm
                 string text = myHttpRequest.HttpRequest(GuideListUrl(), MainForm.AliCookie);
                 bool flag = false;
                 guideListData guideListData = JsonFormat.Str_To_Class<guideListData>(text, out flag);
-                if (!flag)
+                if (!flag || guideListData.Data == null || guideListData.Data.GuideList == null)
                 {
                     ShowLog.Show(GuideListFailedMessage(), Color.Red, string.Empty, string.Empty);
                     MainForm.AliIsLogin = false;

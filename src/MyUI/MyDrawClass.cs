@@ -17,7 +17,10 @@ namespace BRARITIA.MyUI
                     gp.AddEllipse(0, 0, i.Width, i.Height);             //添加一个椭圆然后填充
                     // The brush tiles from the origin, so each filled pixel keeps its source
                     // position.
-                    g.FillPath(new TextureBrush(i), gp);                //填充图片尺寸大小的椭圆
+                    using (TextureBrush brush = new TextureBrush(i))
+                    {
+                        g.FillPath(brush, gp);                //填充图片尺寸大小的椭圆
+                    }
                 }
             }
             return myBmp;

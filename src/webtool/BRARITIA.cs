@@ -338,7 +338,6 @@ namespace BRARITIA
 		{
 			try
 			{
-				File.OpenRead(fileName);
 				FileStream file = File.OpenRead(fileName);
 				byte[] retVal = new MD5CryptoServiceProvider().ComputeHash(file);
 				file.Close();
@@ -398,7 +397,9 @@ namespace BRARITIA
 			}
             catch
 			{
-				return ConnectFailBody();
+				// A server that can't be reached gives no body: the error reaches the caller, whose
+				// update check shows the connection error.
+				throw;
 			}
             finally
 			{

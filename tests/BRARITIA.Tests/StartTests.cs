@@ -1,5 +1,8 @@
 using System;
+using System.IO;
+using System.Net;
 using System.Reflection;
+using System.Text;
 using BRARITIA.MyForm;
 using BRARITIA.Properties;
 using Xunit;
@@ -21,6 +24,21 @@ namespace BRARITIA.Tests
                 Assert.False(login.IsDisposed);
             }
             Settings.Default.Reset();
+        }
+
+        [Fact]
+        public void UpdateCheck_WithNoServerAnswering_FailsInsteadOfReadingAVersion()
+        {
+            Assert.Throws<WebException>(() => Program.GetPage("http://127.0.0.1:9/" + Settings.Default.ProName + Program.VersionFileName(), Encoding.Default));
+        }
+
+        [Fact]
+        public void FileHash_LeavesTheFileFreeToWrite()
+        {
+            string path = Path.GetTempFileName();
+            Program.GetMD5HashFromFile(path);
+            File.WriteAllText(path, "changed");
+            File.Delete(path);
         }
     }
 }
