@@ -95,7 +95,7 @@ msg = string.Concat(new object[]
 MyAliClass.zj(),
 ordernum,
 MyAliClass.zk(),
-MyFindClass.gettypes(Convert.ToInt32(MainForm.OrderDT.Rows[i][4].ToString())),
+MyFindClass.gettypes(num),
 MyAliClass.zl(),
 num2,
 MyAliClass.zm()
@@ -188,7 +188,7 @@ string text5 = string.Empty;
 MyAliClass.BindSyncOrderNum(uin, nic, wxh, groupusername, groupnic, roomid, out text5);
 msg = msg + MyAliClass.zv() + text5;
 }
-return false;
+return flag2;
 }
 
 public static bool BindSyncOrderNum(string uin, string nic, string wxh, string groupusername, string groupnic, string roomid, out string msg)
@@ -306,6 +306,7 @@ MyWxDBClass.UserBindOrders(uin, num, num2, num4, num5, num3);
 }
 if (list.Count > 0)
 {
+flag = true;
 msg = MyAliClass.aac() + list.Count.ToString() + MyAliClass.aad() + string.Join(MyAliClass.aae(), list2.ToArray());
 msg = msg.Replace(MyAliClass.aaf(), Settings.Default.msg28);
 }
@@ -490,7 +491,7 @@ string text5 = string.Empty;
 MyAliClass.BindSyncOrderNum(uin, nic, wxh, groupusername, groupnic, roomid, out text5);
 msg = msg + MyAliClass.aaw() + text5;
 }
-return false;
+return flag2;
 }
 
 public static MyInfoClass.AliEstimatesInfo GetEstimates()
@@ -744,7 +745,6 @@ num5 = num7;
 }
 }
 }
-}
 num5++;
 MainForm.OrderDT.Rows.Add(new object[]
 {
@@ -768,6 +768,7 @@ payment.AuctionId.ToString(),
 DBNull.Value,
 DBNull.Value
 });
+}
 }
 }
 

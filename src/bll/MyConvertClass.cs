@@ -25,10 +25,8 @@ namespace BRARITIA.bll
 			try
 			{
 				array = Convert.FromBase64String(Base64Str);
-				using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(array))
-				{
-					result = System.Drawing.Image.FromStream(memoryStream);
-				}
+				// The image reads from its stream for as long as it lives, so the stream stays open.
+				result = System.Drawing.Image.FromStream(new System.IO.MemoryStream(array));
 			}
 			catch
 			{
@@ -111,6 +109,10 @@ namespace BRARITIA.bll
 			string emoji = MyConvertClass.GetEmoji(html);
 			if (emoji.Length > dislength)
 			{
+				if (dislength > 0 && char.IsHighSurrogate(emoji[dislength - 1]))
+				{
+					dislength--;
+				}
 				emoji = emoji.Substring(0, dislength) + MyConvertClass.CorrectEmojiEllipsis();
 			}
 			return emoji;
@@ -128,6 +130,12 @@ namespace BRARITIA.bll
 			}
 			catch
 			{
+				// Not a code: the caller keeps the tag's text as it is.
+				throw new KeyNotFoundException(EmojiCode);
+			}
+			if (v < 65536)
+			{
+				return ((char)v).ToString();
 			}
 			byte[] bytes = BitConverter.GetBytes(MyConvertClass.EmojiToUTF16(v, true));
 			return Encoding.Unicode.GetString(bytes);
@@ -392,7 +400,7 @@ namespace BRARITIA.bll
 			}
 			catch
 			{
-				result2 = result;
+				result2 = null;
 			}
 			finally
 			{
@@ -417,6 +425,10 @@ namespace BRARITIA.bll
 			string text = MyConvertClass.GetEmoji(html);
 			if (text.Length > dislength)
 			{
+				if (dislength > 0 && char.IsHighSurrogate(text[dislength - 1]))
+				{
+					dislength--;
+				}
 				text = text.Substring(0, dislength) + MyConvertClass.ReplaceEmojiEllipsis();
 			}
 			return text;

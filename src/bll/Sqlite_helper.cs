@@ -93,6 +93,7 @@ namespace BRARITIA.bll
 				}
 				catch (Exception ex)
 				{
+					list = null;
 				}
 				finally
 				{
@@ -312,6 +313,7 @@ namespace BRARITIA.bll
 						System.Threading.Thread.Sleep(100);
 						num--;
 					}
+					bool flag2 = true;
 					SQLiteCommand sqliteCommand = new SQLiteCommand(J_BackIntegralSettingForm.StringDecrypter(""), this.conn);
 					foreach (string text in list.ToArray())
 					{
@@ -322,11 +324,12 @@ namespace BRARITIA.bll
 						}
 						catch
 						{
+							flag2 = false;
 						}
 					}
 					sqliteCommand.Dispose();
 					this.ConnClose();
-					result = true;
+					result = flag2;
 				}
 			}
 			return result;
@@ -389,6 +392,7 @@ namespace BRARITIA.bll
 						{
 							sqliteTransaction.Dispose();
 						}
+						this.ConnClose();
 					}
 				}
 			}

@@ -27,6 +27,7 @@ namespace BRARITIA.bll
             // An empty table writes no file and returns false.
             if(dt.Rows.Count > 0)
             {
+                StreamWriter sw = null;
                 try
                 {
                     // The counters are static, so they are reset for each export. rowRead counts
@@ -36,8 +37,7 @@ namespace BRARITIA.bll
 
                     long rows = (long)dt.Rows.Count; //取得一共有多少行
 
-                    // Encoding 0 is the system default code page.
-                    StreamWriter sw = new StreamWriter(savePath, false, Encoding.GetEncoding(0));
+                    sw = new StreamWriter(savePath, false, Encoding.GetEncoding(encoding));
 
                     string tab = "\t";
 
@@ -78,6 +78,10 @@ namespace BRARITIA.bll
                 }
                 catch
                 {
+                    if (sw != null)
+                    {
+                        sw.Close();
+                    }
                     return false;
                 }
             }

@@ -114,6 +114,14 @@ namespace BRARITIA.Tests
         }
 
         [Fact]
+        public void OrderTableSave_ThroughTheSqliteHelper_ReportsItsFailedInserts()
+        {
+            // The helper's database path and insert text are hidden texts, so no statement runs.
+            AliStub.AddOrder(1, "300000000000000001", 12, 120, null);
+            Assert.False(new Sqlite_helper().UpdateTable(MainForm.OrderDT, "orders"));
+        }
+
+        [Fact]
         public void UpdateOrder_ItemWithoutIds_IsSkipped()
         {
             AliStub.AddOrder(1, "300000000000000001", 12, 120, 5);

@@ -133,6 +133,19 @@ namespace BRARITIA.Tests
             SpinWait.SpinUntil(() => MainForm.wx.ActionList.Any(a => a.ActionData is MyInfoClass.wxActionInfo_getinfo), 2000);
             var getinfo = (MyInfoClass.wxActionInfo_getinfo)MainForm.wx.ActionList.First(a => a.ActionData is MyInfoClass.wxActionInfo_getinfo).ActionData;
             Assert.Equal(new[] { Alice, Bob }, getinfo.UserNameList);
+
+            // The notice of an invite that took the bot in too names the inviter first as well.
+            MyAnalysisMsgClass.InviteList.Clear();
+            analysis.Receive(10000, Group, Bot, "\"鲍勃\"邀请你和\"爱丽丝\"加入群聊");
+            invite = MyAnalysisMsgClass.InviteList.Single();
+            Assert.Equal(Bob, invite.UserName);
+            Assert.Equal(Alice, invite.UserNameB);
+        }
+
+        [Fact]
+        public void EmojiTag_WithAFourDigitCode_GivesThatCharacter()
+        {
+            Assert.Equal("\u2600", MyConvertClass.GetEmoji("[e]2600[/e]"));
         }
 
         [Fact]

@@ -198,7 +198,7 @@ namespace BRARITIA.Tests
 
             Assert.True(ToExcel.WriteExcelByStream(MainForm.OrderDT, path, "gb2312"));
 
-            string[] lines = File.ReadAllLines(path, Encoding.Default);
+            string[] lines = File.ReadAllLines(path, Encoding.GetEncoding("gb2312"));
             Assert.Equal(4, lines.Length);
             Assert.Equal(string.Join("\t", MainForm.OrderDT.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName)) + "\t", lines[0]);
             string[] cells = lines[2].Split('\t');
