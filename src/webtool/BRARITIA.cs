@@ -198,8 +198,6 @@ namespace BRARITIA
 
         internal static string ContentTypeText() => J_BackIntegralSettingForm.StringDecrypter(@"");
 
-        internal static string ConnectFailBody() => J_BackIntegralSettingForm.StringDecrypter(@"");
-
         internal static string NotOkBody() => J_BackIntegralSettingForm.StringDecrypter(@"");
 
         internal static string FirstItem() => J_BackIntegralSettingForm.StringDecrypter(@"MQ=="); //1
@@ -382,6 +380,8 @@ namespace BRARITIA
 			HttpWebRequest request = null;
 			HttpWebResponse response = null;
 			StreamReader reader = null;
+			// A server that can't be reached gives no body: the error reaches the caller, whose
+			// update check shows the connection error.
 			try
 			{
 				request = (HttpWebRequest)WebRequest.Create(url);
@@ -394,12 +394,6 @@ namespace BRARITIA
 					reader = new StreamReader(response.GetResponseStream(), Ec);
 					return reader.ReadToEnd();
 				}
-			}
-            catch
-			{
-				// A server that can't be reached gives no body: the error reaches the caller, whose
-				// update check shows the connection error.
-				throw;
 			}
             finally
 			{
