@@ -659,7 +659,10 @@ namespace BRARITIA.bll
                             myug.Key = keywordstr;
                             myug.MsgUserName = tempmsgusername;
                             myug.State = 1;
-                            MainForm.GuideList.Add(myug);
+                            lock (MainForm.GuideList)
+                            {
+                                MainForm.GuideList.Add(myug);
+                            }
                         }
                         else if (MainForm.GuideList[tempi].State == 999)
                         {

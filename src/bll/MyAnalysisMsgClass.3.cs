@@ -112,7 +112,10 @@ namespace BRARITIA.bll
                                     YqrWxh = yqrWxh,
                                     ByqrWxh = byqrWxh,
                                 };
-                                InviteList.Add(m);
+                                lock (InviteList)
+                                {
+                                    InviteList.Add(m);
+                                }
                             }
                             // At most one invite worker runs. A new one starts only when none
                             // exists or the last one has finished. IsBackground lets the process
@@ -195,7 +198,10 @@ namespace BRARITIA.bll
                                     YqrWxh = yqrWxh,
                                     ByqrWxh = byqrWxh,
                                 };
-                                InviteList.Add(m);
+                                lock (InviteList)
+                                {
+                                    InviteList.Add(m);
+                                }
                             }
 
                             if (inviteThread == null || !inviteThread.IsAlive)

@@ -68,13 +68,19 @@ namespace BRARITIA.bll
         /// <summary>
         /// Goods-guide worker: a new subscription (State 1) gets the goods for its keyword from
         /// Alimama's product search and is sent item by item with SendGoods; the worker ends when
-        /// no subscription is left (its caller starts it before it adds the subscription).
+        /// no subscription is left (its caller starts it before it adds the subscription). The list is
+        /// read and changed under its own lock, as the message thread adds to it meanwhile.
         /// </summary>
         private void ThreadFun2()
         {
             do
             {
-                foreach (MyInfoClass.GuideInfo gi in MainForm.GuideList.ToArray())
+                MyInfoClass.GuideInfo[] guides;
+                lock (MainForm.GuideList)
+                {
+                    guides = MainForm.GuideList.ToArray();
+                }
+                foreach (MyInfoClass.GuideInfo gi in guides)
                 {
                     if (gi.State == 1)
                     {
@@ -85,7 +91,10 @@ namespace BRARITIA.bll
                     }
                     else if (gi.State == 3)
                     {
-                        MainForm.GuideList.Remove(gi);
+                        lock (MainForm.GuideList)
+                        {
+                            MainForm.GuideList.Remove(gi);
+                        }
                     }
                 }
                 Thread.Sleep(1000);
