@@ -38,7 +38,10 @@ namespace BRARITIA.Tests
             MainForm.WhiteList.Clear();
             MainForm.BalckList.Clear();
             MainForm.TempBlackList.Clear();
-            MainForm.GuideList.Clear();
+            lock (MainForm.GuideList)
+            {
+                MainForm.GuideList.Clear(); // a guide worker of an earlier test may still read it
+            }
             MainForm.AliIsLogin = false;
             // Removals already queued are remembered for the whole session; a test starts a new one.
             ((List<MyInfoClass.wxDelUserInfo>)typeof(MyAnalysisMsgClass).GetField("MyDelList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();

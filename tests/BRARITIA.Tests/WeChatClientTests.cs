@@ -160,7 +160,10 @@ namespace BRARITIA.Tests
         public void GuideSubscription_SendsTheProductThenTheEndNotice_AndAppliesForTheHigherCampaignOnly()
         {
             ChatSession.LoadShippedRules();
-            MainForm.GuideList.Clear();
+            lock (MainForm.GuideList)
+            {
+                MainForm.GuideList.Clear(); // a guide worker of an earlier test may still read it
+            }
             var cookie = MainForm.AliCookie;
             using (var stub = new AliStub())
             {
