@@ -11,8 +11,14 @@ namespace BRARITIA.bll
 {
 	public partial class MyAnalysisMsgClass
 	{
-		private sealed partial class be
+		private sealed class be
 		{
+			public string Uin;
+
+			public string UserName;
+
+			public string msgusername;
+
 			/// <summary>
 			/// Any placeholder in msg8 is replaced by the user's nickname, and the same user is
 			/// also reported to the file helper.

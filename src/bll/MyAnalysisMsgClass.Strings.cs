@@ -7,15 +7,6 @@ namespace BRARITIA.bll
 {
     public partial class MyAnalysisMsgClass
     {
-        private sealed partial class be
-        {
-            public string Uin;
-
-            public string UserName;
-
-            public string msgusername;
-        }
-
         internal static string flh() => J_BackIntegralSettingForm.StringDecrypter("Y29kZTEx");
 
         internal static string fli() => J_BackIntegralSettingForm.StringDecrypter("Y29kZTEx");
