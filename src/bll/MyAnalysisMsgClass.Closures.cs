@@ -11,7 +11,7 @@ namespace BRARITIA.bll
 {
 	public partial class MyAnalysisMsgClass
 	{
-		private sealed class be
+		private sealed class CommandTarget
 		{
 			public string Uin;
 
@@ -23,13 +23,13 @@ namespace BRARITIA.bll
 			/// Any placeholder in msg8 is replaced by the user's nickname, and the same user is
 			/// also reported to the file helper.
 			/// </summary>
-			public void fso(object param0)
+			public void SendRemovedNotice(object param0)
 			{
 				MyActionClass.SendWxMsg(Properties.Settings.Default.msg8.Replace(MyAnalysisMsgClass.fsa(), MyConvertClass.GetEmoji(MyFindClass.User_UserNameToNicName(UserName))), msgusername);
 				MyActionClass.SendWxMsg(MyAnalysisMsgClass.fsb() + MyConvertClass.GetEmoji(MyFindClass.User_UserNameToNicName(UserName)) + MyAnalysisMsgClass.fsc(), Properties.Settings.Default.filehelper);
 			}
 
-			public void fsp(object param0)
+			public void ShowRemoveFailed(object param0)
 			{
 				ShowLog.Show(0, Uin, MyFindClass.User_UserNameToNicName(UserName), Properties.Settings.Default.msg9, Color.Red, msgusername, UserName);
 			}
@@ -37,57 +37,57 @@ namespace BRARITIA.bll
 			/// <summary>
 			/// The four predicates below are identical and match on Uin only.
 			/// </summary>
-			public bool fsq(MyInfoClass.BW_UserInfo bwuser)
+			public bool BlacklistCommandWhiteListMatch(MyInfoClass.BW_UserInfo bwuser)
 			{
 				return bwuser.Uin == Uin;
 			}
 
-			public bool fsr(MyInfoClass.BW_UserInfo bwuser)
+			public bool BlacklistCommandBlackListMatch(MyInfoClass.BW_UserInfo bwuser)
 			{
 				return bwuser.Uin == Uin;
 			}
 
-			public bool fss(MyInfoClass.BW_UserInfo bwuser)
+			public bool WhitelistCommandBlackListMatch(MyInfoClass.BW_UserInfo bwuser)
 			{
 				return bwuser.Uin == Uin;
 			}
 
-			public bool fst(MyInfoClass.BW_UserInfo bwuser)
+			public bool WhitelistCommandWhiteListMatch(MyInfoClass.BW_UserInfo bwuser)
 			{
 				return bwuser.Uin == Uin;
 			}
 		}
 
-		private sealed class bf
+		private sealed class UnsubscribeClosure
 		{
-			public be fsu;
+			public CommandTarget target;
 
 			public string tempusername;
 
-			public bool fsv(MyInfoClass.GuideInfo gi)
+			public bool IsUsersSubscription(MyInfoClass.GuideInfo gi)
 			{
 				return gi.UserName == tempusername;
 			}
 		}
 
-		private sealed class bg
+		private sealed class SubscribeClosure
 		{
-			public be fsw;
+			public CommandTarget target;
 
 			public string tempusername;
 
-			public bool fsx(MyInfoClass.GuideInfo gi)
+			public bool IsUsersSubscription(MyInfoClass.GuideInfo gi)
 			{
 				return gi.UserName == tempusername;
 			}
 
-			public bool fsy(MyInfoClass.GuideInfo gi)
+			public bool IsUsersSubscriptionToRenew(MyInfoClass.GuideInfo gi)
 			{
 				return gi.UserName == tempusername;
 			}
 		}
 
-		private sealed class bh
+		private sealed class QrCodeCheckClosure
 		{
 			public string username;
 
@@ -97,7 +97,7 @@ namespace BRARITIA.bll
 
 			public string msgid;
 
-			public void fsz(object o)
+			public void RemoveIfImageHasQrCode(object o)
 			{
 				string text = string.Empty;
 				// The image is decoded first. Only messages whose image yields QR text go on, and
@@ -121,23 +121,23 @@ namespace BRARITIA.bll
 			}
 		}
 
-		private sealed class bi
+		private sealed class UinClosure
 		{
 			public string uin;
 
-			public bool fta(MyInfoClass.BW_UserInfo bwu)
+			public bool HasUin(MyInfoClass.BW_UserInfo bwu)
 			{
 				return bwu.Uin == uin;
 			}
 		}
 
-		private sealed class bj
+		private sealed class NewFriendClosure
 		{
 			public string yzusername;
 
 			public string yznicname;
 
-			public void ftb(object param0)
+			public void WelcomeAndInvite(object param0)
 			{
 				string text = string.Empty;
 				text = Properties.Settings.Default.msg13;
@@ -193,57 +193,57 @@ namespace BRARITIA.bll
 			}
 		}
 
-		private sealed class bk
+		private sealed class DelUserGroupClosure
 		{
 			public string g;
 
 			public string msg;
 
-			public bool ftc(MyInfoClass.wxDelUserInfo wxdui)
+			public bool IsInGroup(MyInfoClass.wxDelUserInfo wxdui)
 			{
 				return wxdui.Groupusername == g;
 			}
 
-			public void ftd(object sender)
+			public void ReportRemoved(object sender)
 			{
 				MyActionClass.SendWxMsg(msg, Properties.Settings.Default.filehelper);
 			}
 
-			public void fte(object sender)
+			public void ShowRemoveFailed(object sender)
 			{
 				ShowLog.Show(0, MyAnalysisMsgClass.fsg(), MyAnalysisMsgClass.fsh(), Properties.Settings.Default.msg9 + MyAnalysisMsgClass.fsi() + msg, Color.Red, g, string.Empty);
 			}
 		}
 
-		private sealed class bl
+		private sealed class DelUserEntryClosure
 		{
-			public bk ftf;
+			public DelUserGroupClosure group;
 
 			public MyInfoClass.wxDelUserInfo wxdui;
 
-			public bool ftg(MyInfoClass.wxDelUserInfo du)
+			public bool IsRecentDuplicate(MyInfoClass.wxDelUserInfo du)
 			{
 				// This treats a removal of the same user from the same group within the last 3
 				// seconds as a duplicate.
-				return du.Groupusername == ftf.g && du.UserName == wxdui.UserName && du.DateTime.AddSeconds(3.0) >= DateTime.Now;
+				return du.Groupusername == group.g && du.UserName == wxdui.UserName && du.DateTime.AddSeconds(3.0) >= DateTime.Now;
 			}
 		}
 
-		private sealed class bm
+		private sealed class CodeListClosure
 		{
 			public List<string> CodeList;
 
-			public bool fth(MyCodeClass mc)
+			public bool IsListedCode(MyCodeClass mc)
 			{
 				return CodeList.Contains(mc.Name);
 			}
 		}
 
-		private sealed class bn
+		private sealed class HighCommissionClosure
 		{
 			public MyInfoClass.GuideInfo gi;
 
-			public void fti(object sender)
+			public void ApplyHighCommission(object sender)
 			{
 				// sender is an index into GoodsList. An out-of-range index does nothing.
 				int num = (int)sender;
@@ -266,47 +266,47 @@ namespace BRARITIA.bll
 			}
 		}
 
-		private sealed class bo
+		private sealed class ContactDataClosure
 		{
 			public MyConvertDataClass mycd;
 		}
 
-		private sealed class bp
+		private sealed class InviteClosure
 		{
 			public MyInviteInfoClass mi;
 		}
 
-		private sealed class bq
+		private sealed class InviteDetailsClosure
 		{
-			public bp ftj;
+			public InviteClosure inviteHolder;
 
-			public bo ftk;
+			public ContactDataClosure contactData;
 
 			public MyInviteInfoClass mit;
 
-			public void ftl(object sender)
+			public void OnDetailsReceived(object sender)
 			{
 				webwxbatchgetcontactData webwxbatchgetcontactData = (webwxbatchgetcontactData)sender;
 				if (webwxbatchgetcontactData != null)
 				{
 					ShowLog.SystemShow(MyAnalysisMsgClass.jyh() + webwxbatchgetcontactData.ContactList.Length + MyAnalysisMsgClass.fsj(), MyAnalysisMsgClass.fsk(), MyAnalysisMsgClass.jyg());
-					ftk.mycd.UpdateMess(webwxbatchgetcontactData);
+					contactData.mycd.UpdateMess(webwxbatchgetcontactData);
 					// An inviter Wxh that is already set is kept, but the invitee's Wxh is always
 					// looked up again.
-					if (string.IsNullOrEmpty(ftj.mi.YqrWxh))
+					if (string.IsNullOrEmpty(inviteHolder.mi.YqrWxh))
 					{
-						ftj.mi.YqrWxh = MyFindClass.User_UserNameToWxh(ftj.mi.UserName);
+						inviteHolder.mi.YqrWxh = MyFindClass.User_UserNameToWxh(inviteHolder.mi.UserName);
 					}
-					ftj.mi.ByqrWxh = MyFindClass.User_UserNameToWxh(ftj.mi.UserNameB);
+					inviteHolder.mi.ByqrWxh = MyFindClass.User_UserNameToWxh(inviteHolder.mi.UserNameB);
 					string text = string.Empty;
-					string groupUserName = ftj.mi.GroupUserName;
-					string text2 = MyFindClass.User_UserNameToNicName(ftj.mi.UserName);
-					string text3 = MyFindClass.User_UserNameToNicName(ftj.mi.UserNameB);
-					if (MyWxDBClass.AddInviteByUserName(ftj.mi.UserName, ftj.mi.UserNameB, ftj.mi.YqrWxh, ftj.mi.ByqrWxh, out text, groupUserName))
+					string groupUserName = inviteHolder.mi.GroupUserName;
+					string text2 = MyFindClass.User_UserNameToNicName(inviteHolder.mi.UserName);
+					string text3 = MyFindClass.User_UserNameToNicName(inviteHolder.mi.UserNameB);
+					if (MyWxDBClass.AddInviteByUserName(inviteHolder.mi.UserName, inviteHolder.mi.UserNameB, inviteHolder.mi.YqrWxh, inviteHolder.mi.ByqrWxh, out text, groupUserName))
 					{
-						ShowLog.Show(MyAnalysisMsgClass.fsl() + MyConvertClass.GetEmoji(text2) + MyAnalysisMsgClass.fsm() + MyConvertClass.GetEmoji(text3) + MyAnalysisMsgClass.fsn(), Color.Green, groupUserName, ftj.mi.UserName);
+						ShowLog.Show(MyAnalysisMsgClass.fsl() + MyConvertClass.GetEmoji(text2) + MyAnalysisMsgClass.fsm() + MyConvertClass.GetEmoji(text3) + MyAnalysisMsgClass.fsn(), Color.Green, groupUserName, inviteHolder.mi.UserName);
 					}
-					else if (ftj.mi.ByqrWxh != string.Empty || ftj.mi.YqrWxh == string.Empty)
+					else if (inviteHolder.mi.ByqrWxh != string.Empty || inviteHolder.mi.YqrWxh == string.Empty)
 					{
 						for (int i = 0; i < MyAnalysisMsgClass.InviteList.Count; i++)
 						{
@@ -326,7 +326,7 @@ namespace BRARITIA.bll
 			/// This is the failure path. It clears Completed on the same instance the success path
 			/// would.
 			/// </summary>
-			public void ftm(object sender)
+			public void OnDetailsFailed(object sender)
 			{
 				for (int i = 0; i < MyAnalysisMsgClass.InviteList.Count; i++)
 				{
@@ -339,28 +339,28 @@ namespace BRARITIA.bll
 			}
 		}
 
-		private sealed class br
+		private sealed class GroupSendClosure
 		{
-			public bo ftn;
+			public ContactDataClosure contactData;
 
 			public string s;
 
-			public bool fto(MyInfoClass.SendMsgInfo sm)
+			public bool IsForGroup(MyInfoClass.SendMsgInfo sm)
 			{
 				return sm.Groupusername == s;
 			}
 
-			public bool ftp(MyInfoClass.SendMsgInfo sm)
+			public bool IsForGroup2(MyInfoClass.SendMsgInfo sm)
 			{
 				return sm.Groupusername == s;
 			}
 
-			public bool ftq(MyInfoClass.SendMsgInfo sm)
+			public bool IsForGroup3(MyInfoClass.SendMsgInfo sm)
 			{
 				return sm.Groupusername == s;
 			}
 
-			public bool ftr(MyInfoClass.SendMsgInfo sm)
+			public bool IsForGroup4(MyInfoClass.SendMsgInfo sm)
 			{
 				return sm.Groupusername == s;
 			}

@@ -627,7 +627,7 @@ namespace BRARITIA.bll
                     //创建线程处理商品信息
                     if (GuideThread == null || !GuideThread.IsAlive)
                     {
-                        GuideThread = new Thread(ThreadFun2);
+                        GuideThread = new Thread(GuideWorker);
                         GuideThread.IsBackground = true;
                         GuideThread.Start();
                     }

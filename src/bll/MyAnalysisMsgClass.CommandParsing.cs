@@ -129,7 +129,7 @@ namespace BRARITIA.bll
                 if (string.IsNullOrEmpty(CmdDes))
                 {
                     CommandUserName = wxAction.wxUserName;
-                    MyFun2(ref newcmd, ref tempcontentstr, ref groupusername, ref UserName, ref Uin, ref msg);
+                    ParseOtherGroupCommand(ref newcmd, ref tempcontentstr, ref groupusername, ref UserName, ref Uin, ref msg);
                 }
                 else
                 {
@@ -137,12 +137,12 @@ namespace BRARITIA.bll
                     if (MyFindClass.IsManage(CmdDes, tempusername) < 1)
                     {
                         CommandUserName = CmdDes;
-                        MyFun2(ref newcmd, ref tempcontentstr, ref groupusername, ref UserName, ref Uin, ref msg);
+                        ParseOtherGroupCommand(ref newcmd, ref tempcontentstr, ref groupusername, ref UserName, ref Uin, ref msg);
                     }
                     else
                     {
                         CommandUserName = CmdDes;
-                        MyFun2(ref newcmd, ref tempcontentstr, ref groupusername, ref UserName, ref Uin, ref msg);
+                        ParseOtherGroupCommand(ref newcmd, ref tempcontentstr, ref groupusername, ref UserName, ref Uin, ref msg);
                     }
                 }
             }
@@ -160,12 +160,12 @@ namespace BRARITIA.bll
                     tempcontentstr = tempcontentstr.Substring(tempcontentstr.IndexOf("\u2005") + "\u2005".Length);
                 }
                 // With no mention, this account is both the command user and the subject, and the
-                // wider command list of MyFun5 applies.
+                // wider command list of ParseOwnGroupCommand applies.
                 if (string.IsNullOrEmpty(CmdDes))
                 {
                     CommandUserName = wxAction.wxUserName;
                     UserName = wxAction.wxUserName;
-                    MyFun5(ref newcmd, ref tempcontentstr, ref groupusername, ref UserName, ref Uin, ref keywordstr, ref jfl, ref orderid, ref msg, ref giftid);
+                    ParseOwnGroupCommand(ref newcmd, ref tempcontentstr, ref groupusername, ref UserName, ref Uin, ref keywordstr, ref jfl, ref orderid, ref msg, ref giftid);
                     // When this account itself sent the message, the two permission commands and
                     // the three goods commands become 未知命令 with msg2. The refusal is logged in
                     // red.
@@ -187,21 +187,21 @@ namespace BRARITIA.bll
                 else
                 {
                     tempusername = MyFindClass.Group_UserNameToChatroomID(groupusername);
-                    // A mentioned member for whom IsManage returns less than 1 gets the MyFun4
+                    // A mentioned member for whom IsManage returns less than 1 gets the ParseMemberMentionCommand
                     // command list and type 3. That type reaches CallWX through the ref parameter.
-                    // Any other mentioned member gets the MyFun1 list.
+                    // Any other mentioned member gets the ParseManagerMentionCommand list.
                     if (MyFindClass.IsManage(CmdDes, tempusername) < 1)
                     {
                         type = 3;
                         CommandUserName = CmdDes;
                         UserName = CmdDes;
-                        MyFun4(ref newcmd, ref tempcontentstr, ref groupusername, ref UserName, ref Uin, ref keywordstr, ref jfl, ref orderid, ref msg, ref giftid);
+                        ParseMemberMentionCommand(ref newcmd, ref tempcontentstr, ref groupusername, ref UserName, ref Uin, ref keywordstr, ref jfl, ref orderid, ref msg, ref giftid);
                     }
                     else
                     {
                         CommandUserName = CmdDes;
                         UserName = CmdDes;
-                        MyFun1(ref newcmd, ref tempcontentstr, ref groupusername, ref UserName, ref Uin, ref keywordstr, ref jfl, ref orderid, ref msg, ref giftid);
+                        ParseManagerMentionCommand(ref newcmd, ref tempcontentstr, ref groupusername, ref UserName, ref Uin, ref keywordstr, ref jfl, ref orderid, ref msg, ref giftid);
                     }
                 }
             }
@@ -218,9 +218,9 @@ namespace BRARITIA.bll
                     CommandUserName = fromusername;
                     UserName = fromusername;
                 }
-                // CommandUserName fills MyFun3's UserName parameter, so every Uin there is
+                // CommandUserName fills ParseFriendCommand's UserName parameter, so every Uin there is
                 // resolved for the friend.
-                MyFun3(ref newcmd, ref tempcontentstr, ref CommandUserName, ref Uin, ref jfl, ref keywordstr, ref orderid, ref giftid);
+                ParseFriendCommand(ref newcmd, ref tempcontentstr, ref CommandUserName, ref Uin, ref jfl, ref keywordstr, ref orderid, ref giftid);
                 // A received 当前上级号 is replaced by 未指定上级 with an empty msg. Only this account's own
                 // messages keep it.
                 if (!issend && newcmd == Settings.Default.当前上级号)
@@ -323,7 +323,7 @@ namespace BRARITIA.bll
             return username;
         }
 
-        private void MyFun1(ref string codestr, ref string tempcontentstr, ref string groupusername, ref string UserName, ref string Uin, ref string keywordstr, ref int jfl, ref string orderid, ref string msg, ref int giftid)
+        private void ParseManagerMentionCommand(ref string codestr, ref string tempcontentstr, ref string groupusername, ref string UserName, ref string Uin, ref string keywordstr, ref int jfl, ref string orderid, ref string msg, ref int giftid)
         {
             List<string> list;
             string tempnicname;
@@ -442,7 +442,7 @@ namespace BRARITIA.bll
             }
         }
 
-        private void MyFun2(ref string codestr, ref string tempcontentstr, ref string groupusername, ref string UserName, ref string Uin, ref string msg)
+        private void ParseOtherGroupCommand(ref string codestr, ref string tempcontentstr, ref string groupusername, ref string UserName, ref string Uin, ref string msg)
         {
             List<string> list;
             string tempnicname;
@@ -467,7 +467,7 @@ namespace BRARITIA.bll
             }
         }
 
-        private void MyFun3(
+        private void ParseFriendCommand(
             ref string codestr, ref string tempcontentstr,
             ref string UserName, ref string Uin, ref int jfl, ref string keywordstr, ref string orderid, ref int giftid)
         {
@@ -529,7 +529,7 @@ namespace BRARITIA.bll
             }
         }
 
-        private void MyFun4(ref string codestr, ref string tempcontentstr, ref string groupusername, ref string UserName, ref string Uin, ref string keywordstr, ref int jfl, ref string orderid, ref string msg, ref int giftid)
+        private void ParseMemberMentionCommand(ref string codestr, ref string tempcontentstr, ref string groupusername, ref string UserName, ref string Uin, ref string keywordstr, ref int jfl, ref string orderid, ref string msg, ref int giftid)
         {
             List<string> list;
             codestr = GetCommandParams(tempcontentstr, new List<string>() {
@@ -554,7 +554,7 @@ namespace BRARITIA.bll
                 }, out list);
             string strTemp = string.Empty;
 
-            // The first capture names the member. The same two-character Uin rule as MyFun1
+            // The first capture names the member. The same two-character Uin rule as ParseManagerMentionCommand
             // applies, ending in 创建失败 with mwxh.
             if (list.Count > 0 && (
                 codestr == Settings.Default.倒查下级 ||
@@ -618,7 +618,7 @@ namespace BRARITIA.bll
             }
         }
 
-        private void MyFun5(ref string codestr, ref string tempcontentstr, ref string groupusername, ref string UserName, ref string Uin, ref string keywordstr, ref int jfl, ref string orderid, ref string msg, ref int giftid)
+        private void ParseOwnGroupCommand(ref string codestr, ref string tempcontentstr, ref string groupusername, ref string UserName, ref string Uin, ref string keywordstr, ref int jfl, ref string orderid, ref string msg, ref int giftid)
         {
             List<string> list;
             string tempnicname;
@@ -649,7 +649,7 @@ namespace BRARITIA.bll
                         Settings.Default.推荐群查询
                     }, out list);
 
-            // Same resolution rules as MyFun1, with the permission, new-player and new-trade
+            // Same resolution rules as ParseManagerMentionCommand, with the permission, new-player and new-trade
             // commands added.
             if (list.Count > 0 && (codestr == Settings.Default.修改培训权限 ||
                 codestr == Settings.Default.修改玩家管理 ||

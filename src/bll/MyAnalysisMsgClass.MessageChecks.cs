@@ -122,7 +122,7 @@ namespace BRARITIA.bll
                             // exit while records are still queued.
                             if (inviteThread == null || !inviteThread.IsAlive)
                             {
-                                inviteThread = new Thread(new ThreadStart(ThreadFun));
+                                inviteThread = new Thread(new ThreadStart(InviteWorker));
                                 inviteThread.IsBackground = true;
                                 inviteThread.Start();
                             }
@@ -206,7 +206,7 @@ namespace BRARITIA.bll
 
                             if (inviteThread == null || !inviteThread.IsAlive)
                             {
-                                inviteThread = new Thread(new ThreadStart(ThreadFun));
+                                inviteThread = new Thread(new ThreadStart(InviteWorker));
                                 inviteThread.IsBackground = true;
                                 inviteThread.Start();
                             }

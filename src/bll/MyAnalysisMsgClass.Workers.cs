@@ -21,11 +21,11 @@ namespace BRARITIA.bll
 
         /// <summary>
         /// Invite worker: for each queued invite not yet handled, fetches the details of the
-        /// inviter and the invitee through a queued action; the closure bq records the invite when
+        /// inviter and the invitee through a queued action; InviteDetailsClosure records the invite when
         /// they arrive and clears Completed when it has to be tried again. The worker ends when
         /// nothing is left to try.
         /// </summary>
-        private void ThreadFun()
+        private void InviteWorker()
         {
             while (true)
             {
@@ -41,10 +41,10 @@ namespace BRARITIA.bll
                 foreach (MyInviteInfoClass invite in pending)
                 {
                     invite.Completed = true;
-                    bq callback = new bq
+                    InviteDetailsClosure callback = new InviteDetailsClosure
                     {
-                        ftj = new bp { mi = invite },
-                        ftk = new bo { mycd = new MyConvertDataClass() },
+                        inviteHolder = new InviteClosure { mi = invite },
+                        contactData = new ContactDataClosure { mycd = new MyConvertDataClass() },
                         mit = invite
                     };
                     MyInfoClass.wxActionInfo_getinfo data = new MyInfoClass.wxActionInfo_getinfo { GroupUserName = invite.GroupUserName };
@@ -57,8 +57,8 @@ namespace BRARITIA.bll
                         SendType = MyInfoClass.SendType.获取详细信息,
                         ActionData = data
                     };
-                    action.ActionSuccess += callback.ftl;
-                    action.ActionFail += callback.ftm;
+                    action.ActionSuccess += callback.OnDetailsReceived;
+                    action.ActionFail += callback.OnDetailsFailed;
                     MainForm.wx.ActionList.Add(action);
                 }
                 Thread.Sleep(3000);
@@ -71,7 +71,7 @@ namespace BRARITIA.bll
         /// no subscription is left (its caller starts it before it adds the subscription). The list is
         /// read and changed under its own lock, as the message thread adds to it meanwhile.
         /// </summary>
-        private void ThreadFun2()
+        private void GuideWorker()
         {
             do
             {
@@ -104,7 +104,7 @@ namespace BRARITIA.bll
 
         /// <summary>
         /// Sends item index of a subscription, while a background thread applies for that item's
-        /// higher-commission campaign (closure bn); after the last one the subscription is done.
+        /// higher-commission campaign (HighCommissionClosure); after the last one the subscription is done.
         /// </summary>
         private void SendGoods(MyInfoClass.GuideInfo gi, int index)
         {
@@ -113,7 +113,7 @@ namespace BRARITIA.bll
                 return;
             }
             gi.Index = index;
-            new Thread(new bn { gi = gi }.fti) { IsBackground = true }.Start(index);
+            new Thread(new HighCommissionClosure { gi = gi }.ApplyHighCommission) { IsBackground = true }.Start(index);
             SendGoods(gi);
             if (index >= gi.GoodsList.Count)
             {
@@ -123,23 +123,23 @@ namespace BRARITIA.bll
 
         /// <summary>
         /// Callbacks of the remove-member command. A removal's reply carries nothing, so the action
-        /// hands on its own data (wxActionInfo_edituser), from which the closure be is filled.
+        /// hands on its own data (wxActionInfo_edituser), from which a CommandTarget is filled.
         /// </summary>
         private void DelUserSuccess(object obj)
         {
-            DelUserCallback(obj).fso(obj);
+            DelUserCallback(obj).SendRemovedNotice(obj);
         }
 
         private void DelUserFail(object obj)
         {
-            DelUserCallback(obj).fsp(obj);
+            DelUserCallback(obj).ShowRemoveFailed(obj);
         }
 
-        private static be DelUserCallback(object obj)
+        private static CommandTarget DelUserCallback(object obj)
         {
             MyInfoClass.wxActionInfo_edituser data = (MyInfoClass.wxActionInfo_edituser)obj;
             string username = data.UserNameList.Count > 0 ? data.UserNameList[0] : string.Empty;
-            return new be { UserName = username, Uin = MyFindClass.User_UserNameToUin(username), msgusername = data.GroupUserName };
+            return new CommandTarget { UserName = username, Uin = MyFindClass.User_UserNameToUin(username), msgusername = data.GroupUserName };
         }
     }
 }

@@ -17,8 +17,8 @@ namespace BRARITIA.Tests
 {
     /// <summary>
     /// The jobs that keep their data in the program's database, each on its own temporary file.
-    /// Chat commands are typed by the bot account into a monitored group (MyFun5); the chat
-    /// command names are settings, so a test gives a job's command the name of a MyFun5 candidate.
+    /// Chat commands are typed by the bot account into a monitored group (ParseOwnGroupCommand); the chat
+    /// command names are settings, so a test gives a job's command the name of a ParseOwnGroupCommand candidate.
     /// Members are named by their group display name: wxUserInfo.NickName is cut at a hidden marker
     /// and always reads empty, so the replies carry empty names.
     /// </summary>
@@ -95,7 +95,7 @@ namespace BRARITIA.Tests
         }
 
         /// <summary>
-        /// Names the job's command (setting `job`) like the MyFun5 candidate `slot` and gives it
+        /// Names the job's command (setting `job`) like the ParseOwnGroupCommand candidate `slot` and gives it
         /// the pattern `value`.
         /// </summary>
         private void Command(string job, string slot, string value)
