@@ -85,7 +85,7 @@ namespace BRARITIA.MyForm
             myHttpRequest.HttpRequest(Settings.Default.AliServerPath + "login", cookie);
             myHttpRequest.SetDefault();
             bool flag;
-            Ali8.GetUnionPubContextInfo info = JsonFormat.Str_To_Class<Ali8.GetUnionPubContextInfo>(myHttpRequest.HttpRequest(Settings.Default.AliServerPath + "common/getUnionPubContextInfo.json", cookie), out flag);
+            MemberContextResponse.GetUnionPubContextInfo info = JsonFormat.Str_To_Class<MemberContextResponse.GetUnionPubContextInfo>(myHttpRequest.HttpRequest(Settings.Default.AliServerPath + "common/getUnionPubContextInfo.json", cookie), out flag);
             if (!flag || info.Data == null || info.Data.Memberid == null)
             {
                 return null;

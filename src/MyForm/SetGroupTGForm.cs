@@ -2,7 +2,7 @@ using BRARITIA.Properties;
 using BRARITIA.bll;
 using BRARITIA.MyUI;
 using BRARITIA.webtool;
-using static BRARITIA.webtool.Ali9;
+using static BRARITIA.webtool.AdzoneListResponse;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -54,7 +54,7 @@ namespace BRARITIA.MyForm
 
         private System.ComponentModel.IContainer components = null;
 
-        private List<BRARITIA.webtool.Ali9.Pagelist> TGWList = new List<BRARITIA.webtool.Ali9.Pagelist>();
+        private List<BRARITIA.webtool.AdzoneListResponse.Pagelist> TGWList = new List<BRARITIA.webtool.AdzoneListResponse.Pagelist>();
 
         public SetGroupTGForm()
         {

@@ -1,9 +1,9 @@
 using BRARITIA.MyForm;
 using BRARITIA.Properties;
 using BRARITIA.webtool;
-using static BRARITIA.webtool.Ali13;
-using static BRARITIA.webtool.Ali14;
-using static BRARITIA.webtool.Ali15;
+using static BRARITIA.webtool.AccountEstimatesResponse;
+using static BRARITIA.webtool.PaymentDetailsResponse;
+using static BRARITIA.webtool.PromotionEffectResponse;
 using System;
 using System.Collections.Generic;
 using System.Data;

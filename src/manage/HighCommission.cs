@@ -27,13 +27,13 @@ namespace BRARITIA.manage
             string html = myHttpRequest.HttpRequest(Settings.Default.AliServerPath + "pubauc/getCommonCampaignByItemId.json?itemId=" + HttpUtility.UrlEncode(goodsId)
                 + "&pvid=" + HttpUtility.UrlEncode(pvId) + "&_tb_token_=" + HttpUtility.UrlEncode(token) + "&t=" + MyConvertClass.UNIX_TIMESTAMP_13(DateTime.Now), cookie);
             bool flag;
-            Ali4.GetCommonCampaignByItemId campaigns = JsonFormat.Str_To_Class<Ali4.GetCommonCampaignByItemId>(html, out flag);
+            ItemCampaignsResponse.GetCommonCampaignByItemId campaigns = JsonFormat.Str_To_Class<ItemCampaignsResponse.GetCommonCampaignByItemId>(html, out flag);
             if (!flag || campaigns.Data == null)
             {
                 return;
             }
-            Ali4.Datum best = null;
-            foreach (Ali4.Datum campaign in campaigns.Data)
+            ItemCampaignsResponse.Datum best = null;
+            foreach (ItemCampaignsResponse.Datum campaign in campaigns.Data)
             {
                 if (campaign != null && !campaign.Exist && campaign.CommissionRate > tkRate && (best == null || campaign.CommissionRate > best.CommissionRate))
                 {
@@ -48,7 +48,7 @@ namespace BRARITIA.manage
             myHttpRequest.Method = "POST";
             myHttpRequest.PostData = Encoding.UTF8.GetBytes("campId=" + best.CampaignID + "&keeperid=" + best.ShopKeeperID + "&applyreason=" + HttpUtility.UrlEncode("推广" + nick) + "&_tb_token_=" + HttpUtility.UrlEncode(token));
             html = myHttpRequest.HttpRequest(Settings.Default.AliServerPath + "pubauc/applyForCommonCampaign.json", cookie);
-            Ali4.GetCommonCampaignByItemId reply = JsonFormat.Str_To_Class<Ali4.GetCommonCampaignByItemId>(html, out flag);
+            ItemCampaignsResponse.GetCommonCampaignByItemId reply = JsonFormat.Str_To_Class<ItemCampaignsResponse.GetCommonCampaignByItemId>(html, out flag);
             if (flag && reply.Ok)
             {
                 ShowLog.Show("已申请高佣计划 " + best.CampaignName + " (" + best.CommissionRate + "%) 商品 " + goodsId, Color.Green);
@@ -69,11 +69,11 @@ namespace BRARITIA.manage
             MyHttpRequest myHttpRequest = new MyHttpRequest();
             string query = "?q=" + HttpUtility.UrlEncode(key ?? string.Empty) + "&toPage=1&perPageSize=20&t=" + MyConvertClass.UNIX_TIMESTAMP_13(DateTime.Now);
             bool flag;
-            Ali12.Search search = JsonFormat.Str_To_Class<Ali12.Search>(myHttpRequest.HttpRequest(Settings.Default.AliServerPath + "items/search.json" + query, MainForm.AliCookie), out flag);
+            ItemSearchResponse.Search search = JsonFormat.Str_To_Class<ItemSearchResponse.Search>(myHttpRequest.HttpRequest(Settings.Default.AliServerPath + "items/search.json" + query, MainForm.AliCookie), out flag);
             if (flag && search.Data != null && search.Data.PageList != null)
             {
                 string pvid = search.Data.Head != null && !string.IsNullOrEmpty(search.Data.Head.Pvid) ? search.Data.Head.Pvid : (search.Info != null ? search.Info.Pvid : string.Empty);
-                foreach (Ali12.PageList item in search.Data.PageList)
+                foreach (ItemSearchResponse.PageList item in search.Data.PageList)
                 {
                     bool coupon = item.CouponAmount > 0 && item.CouponStartFee <= item.ZkPrice;
                     double quanPrice = coupon ? Math.Round(item.ZkPrice - item.CouponAmount, 2) : 0;
@@ -95,11 +95,11 @@ namespace BRARITIA.manage
                 }
             }
             myHttpRequest.SetDefault();
-            Qq.Qqhd qqhd = JsonFormat.Str_To_Class<Qq.Qqhd>(myHttpRequest.HttpRequest(Settings.Default.AliServerPath + "items/channel/qqhd.json" + query + "&channel=qqhd", MainForm.AliCookie), out flag);
+            QqhdSearchResponse.Qqhd qqhd = JsonFormat.Str_To_Class<QqhdSearchResponse.Qqhd>(myHttpRequest.HttpRequest(Settings.Default.AliServerPath + "items/channel/qqhd.json" + query + "&channel=qqhd", MainForm.AliCookie), out flag);
             if (flag && qqhd.Data != null && qqhd.Data.PageList != null)
             {
                 string pvid = qqhd.Data.Head != null ? qqhd.Data.Head.Pvid : string.Empty;
-                foreach (Qq.PageList item in qqhd.Data.PageList)
+                foreach (QqhdSearchResponse.PageList item in qqhd.Data.PageList)
                 {
                     list.Add(new MyInfoClass.AliGoodsInfo
                     {

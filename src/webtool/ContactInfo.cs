@@ -1,3 +1,4 @@
+using System;
 using Newtonsoft.Json;
 
 namespace BRARITIA.webtool
@@ -35,5 +36,18 @@ namespace BRARITIA.webtool
         public long Count { get; set; }
 
         public ContactInfo[] ContactList = new ContactInfo[0];
+    }
+
+    /// <summary>
+    /// No JsonProperty attributes, so Newtonsoft.Json matches these public fields by name when
+    /// deserializing.
+    /// </summary>
+    public  class List_webwxbatchgetcontact
+    {
+        /// <summary>
+        /// Both fields start as String.Empty, so they are null only if null is assigned or read in.
+        /// </summary>
+        public String ChatRoomId = String.Empty;
+        public String UserName = String.Empty;
     }
 }

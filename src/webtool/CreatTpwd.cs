@@ -53,4 +53,17 @@ namespace BRARITIA.webtool
 			}
 		}
 	}
+
+    public class Resp
+    {
+        [JsonProperty("model")]
+        public string Model { get; set; }
+        /// <summary>
+        /// The C# name differs from the JSON key "request_id", so renaming this property does not
+        /// change what it reads.
+        /// </summary>
+        [JsonProperty("request_id")]
+        public string RequestId { get; set; }
+
+    }
 }

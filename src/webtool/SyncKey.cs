@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 using Newtonsoft.Json;
@@ -20,5 +21,13 @@ namespace BRARITIA.webtool
         public List_webwxsync[] List = new List_webwxsync[0];
 
         private long count;
+    }
+
+    [Serializable]
+    public class List_webwxsync
+    {
+        public string Key = string.Empty;
+
+        public string Val = string.Empty;
     }
 }

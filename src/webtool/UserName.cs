@@ -25,4 +25,23 @@ namespace BRARITIA.webtool
             set => buff = value;
         }
     }
+
+	public class NickName
+	{
+        private string buff;
+
+        [JsonProperty("Buff")]
+
+        public string Buff
+		{
+			get
+			{
+				return this.buff;
+			}
+			set
+			{
+				this.buff = value;
+			}
+		}
+	}
 }

@@ -3,7 +3,7 @@ using Newtonsoft.Json;
 namespace BRARITIA.webtool
 {
     /// <summary>
-    /// Same keys as Ali2.Campaigns, but Data and Info here are not Ali2's nested types.
+    /// Same keys as ShopCampaignsResponse.Campaigns, but Data and Info here are not ShopCampaignsResponse's nested types.
     /// </summary>
     public class guideListData
     {
@@ -18,5 +18,21 @@ namespace BRARITIA.webtool
 
         [JsonProperty("ok")]
         public bool Ok { get; set; }
+    }
+
+    public class Data
+    {
+        [JsonProperty("maxSiteNum")]
+        public long MaxSiteNum { 
+            get; 
+            set; 
+        }
+
+        /// <summary>
+        /// Starts as an empty array, so a reply without "guideList" leaves zero guides rather than
+        /// null.
+        /// </summary>
+        [JsonProperty("guideList")]
+        public GuideList[] GuideList = new GuideList[0];
     }
 }

@@ -13,7 +13,7 @@ using BRARITIA.MyForm;
 using BRARITIA.Properties;
 using BRARITIA.webtool;
 using Xunit;
-using static BRARITIA.webtool.Ali14;
+using static BRARITIA.webtool.PaymentDetailsResponse;
 
 namespace BRARITIA.Tests
 {

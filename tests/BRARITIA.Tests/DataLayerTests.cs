@@ -302,8 +302,8 @@ namespace BRARITIA.Tests
 
             // Alimama's states: 1234 settled, 5678 invalid.
             MethodInfo update = typeof(MyAliClass).GetMethod("UpdateOrder", BindingFlags.NonPublic | BindingFlags.Static);
-            update.Invoke(null, new object[] { new Ali14.PaymentList { TaobaoTradeParentId = "1000000001234", AuctionId = "g1", FeeString = "3.0", PayStatus = 3 } });
-            update.Invoke(null, new object[] { new Ali14.PaymentList { TaobaoTradeParentId = "1000000005678", AuctionId = "g2", FeeString = "2.0", PayStatus = 13 } });
+            update.Invoke(null, new object[] { new PaymentDetailsResponse.PaymentList { TaobaoTradeParentId = "1000000001234", AuctionId = "g1", FeeString = "3.0", PayStatus = 3 } });
+            update.Invoke(null, new object[] { new PaymentDetailsResponse.PaymentList { TaobaoTradeParentId = "1000000005678", AuctionId = "g2", FeeString = "2.0", PayStatus = 13 } });
             p = Points("alice_wx");
             Assert.Equal(new[] { 150, 0, 1, 0, 1 }, new[] { p.Integral, p.WqrIntegral, p.YqrOrderNum, p.WqrOrderNum, p.SxOrderNum });
 

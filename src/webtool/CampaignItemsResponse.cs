@@ -6,7 +6,7 @@ namespace BRARITIA.webtool
     /// Holds no data itself; deserialize a search reply into MerchandiseDetail, and the other
     /// nested classes fill in beneath it.
     /// </summary>
-    public class Ali3
+    public class CampaignItemsResponse
     {
 
         /// <summary>

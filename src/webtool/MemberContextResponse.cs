@@ -5,9 +5,9 @@ namespace BRARITIA.webtool
 {
     /// <summary>
     /// Only a container: the reply types are nested, so callers name them as
-    /// Ali8.GetUnionPubContextInfo, Ali8.Data and Ali8.Info.
+    /// MemberContextResponse.GetUnionPubContextInfo, MemberContextResponse.Data and MemberContextResponse.Info.
     /// </summary>
-    public class Ali8
+    public class MemberContextResponse
     {
         // 阿里访问1688
         public class Data

@@ -8,7 +8,7 @@ namespace BRARITIA.webtool
     /// JsonProperty attributes fix the key names, so renaming a property does not change which key
     /// it reads.
     /// </summary>
-    public class Ali14
+    public class PaymentDetailsResponse
     {
         /// <summary>
         /// Root of the reply. Both this Ok and Info.Ok are read as sent; nothing here ties them
@@ -226,7 +226,7 @@ namespace BRARITIA.webtool
         }
 
         /// <summary>
-        /// Separate type from Ali4.Info even though the shape is the same; the two cannot be used
+        /// Separate type from ItemCampaignsResponse.Info even though the shape is the same; the two cannot be used
         /// in each other's place.
         /// </summary>
         public class Info

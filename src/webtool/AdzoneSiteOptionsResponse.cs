@@ -5,10 +5,10 @@ using Newtonsoft.Json;
 namespace BRARITIA.webtool
 {
     /// <summary>
-    /// Every reply type is nested here, so outside code names them as Ali7.Data, Ali7.Info and so
+    /// Every reply type is nested here, so outside code names them as AdzoneSiteOptionsResponse.Data, AdzoneSiteOptionsResponse.Info and so
     /// on. This lets the short names repeat elsewhere in the namespace without a clash.
     /// </summary>
-    public class Ali7
+    public class AdzoneSiteOptionsResponse
     {
         /// <summary>
         /// Root of the reply, and the type to deserialize into. Ok here and Info.Ok are read

@@ -6,7 +6,7 @@ namespace BRARITIA.webtool
    /// Nested types mirror one promotion-effect reply, with GetPromotionEffectByProduct as the root
    /// that holds Data and Info.
    /// </summary>
-   public class Ali15
+   public class PromotionEffectResponse
     {
         /// <summary>
         /// Payload of the reply. ResultList stays null when the key is absent, so check it before
@@ -98,7 +98,7 @@ namespace BRARITIA.webtool
         }
 
         /// <summary>
-        /// Same shape as Ali5.Info but a separate type, so the two are not interchangeable.
+        /// Same shape as AdzoneCreateResponse.Info but a separate type, so the two are not interchangeable.
         /// </summary>
         public class Info
         {

@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 
 namespace BRARITIA.webtool
 {
-	public class Ali13
+	public class AccountEstimatesResponse
 	{
 		/// <summary>
 		/// Amount fields start at 0.0, so keys missing from the JSON read as zero rather than

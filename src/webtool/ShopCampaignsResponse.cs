@@ -3,10 +3,10 @@ using Newtonsoft.Json;
 namespace BRARITIA.webtool
 {
     /// <summary>
-    /// Holds only nested types and no state, so each shape is named as Ali2.CampaignList, Ali2.Data
+    /// Holds only nested types and no state, so each shape is named as ShopCampaignsResponse.CampaignList, ShopCampaignsResponse.Data
     /// and so on.
     /// </summary>
-    public class Ali2
+    public class ShopCampaignsResponse
     {
         /// <summary>
         /// One campaign entry. A JSON null for any long or bool member here makes Newtonsoft throw.

@@ -2,7 +2,7 @@ namespace BRARITIA.webtool
 {
 	using Newtonsoft.Json;
 
-	public class Ali10
+	public class CouponInfoResponse
 	{
 		public class Coupon
 		{	

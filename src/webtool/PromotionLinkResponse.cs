@@ -3,10 +3,10 @@ using System;
 
 namespace BRARITIA.webtool
 {
-    public class Ali6
+    public class PromotionLinkResponse
     {
-        // Method: Ali6 构造函数
-        public Ali6()
+        // Method: PromotionLinkResponse 构造函数
+        public PromotionLinkResponse()
         {
         }
 

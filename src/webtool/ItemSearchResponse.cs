@@ -7,7 +7,7 @@ namespace BRARITIA.webtool
     /// Holder for the nested model classes. Json.NET matches JSON keys through the JsonProperty
     /// strings, so a C# member can be renamed freely, but changing the string breaks the mapping.
     /// </summary>
-    public class Ali12
+    public class ItemSearchResponse
     {
         /// <summary>
         /// Every filter is typed object so that any token shape deserializes without error. A

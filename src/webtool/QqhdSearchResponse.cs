@@ -1,11 +1,11 @@
 namespace BRARITIA.webtool
 {
   /// <summary>
-  /// Every reply type is nested here, so outside code names them as Qq.Data, Qq.Head and so on.
+  /// Every reply type is nested here, so outside code names them as QqhdSearchResponse.Data, QqhdSearchResponse.Head and so on.
   /// Only the public properties and fields are read or written by Json.NET. The private backing
   /// fields are ignored, so each value appears once in the JSON.
   /// </summary>
-  public  class Qq
+  public  class QqhdSearchResponse
 {
     /// <summary>
     /// Almost every member is object, so it holds whatever JSON value arrives: null, a number, a

@@ -1,10 +1,10 @@
 namespace BRARITIA.webtool {
     /// <summary>
     /// Only a container. Its members are the nested types for one reply, reached as
-    /// Ali9.AdzoneManage and so on, and the empty constructor holds no state.
+    /// AdzoneListResponse.AdzoneManage and so on, and the empty constructor holds no state.
     /// </summary>
-    public class Ali9 {
-        public Ali9() {}
+    public class AdzoneListResponse {
+        public AdzoneListResponse() {}
         /// <summary>
         /// Root type of the reply: deserialize the whole JSON body into this. Keys with no matching
         /// member are skipped under the default serializer settings, so extra fields in a reply do

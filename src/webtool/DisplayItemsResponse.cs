@@ -7,7 +7,7 @@ namespace BRARITIA.webtool
     /// JsonProperty, so C# members can be renamed freely, but the attribute strings must keep
     /// matching the reply.
     /// </summary>
-    public class Alimy
+    public class DisplayItemsResponse
     {
         public class Box
         {

@@ -5,7 +5,7 @@ namespace BRARITIA.webtool
    /// <summary>
    /// Models the reply to an ad-zone creation request, with SelfAdzoneCreate as the root.
    /// </summary>
-   public class Ali5
+   public class AdzoneCreateResponse
     {
         public class Data
         {

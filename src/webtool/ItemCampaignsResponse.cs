@@ -3,7 +3,7 @@ using Newtonsoft.Json.Converters;
 
 namespace BRARITIA.webtool
 {
-    public class Ali4
+    public class ItemCampaignsResponse
     {
         /// <summary>
         /// Root of the campaign-by-item reply.
@@ -91,7 +91,7 @@ namespace BRARITIA.webtool
         }
 
         /// <summary>
-        /// Separate type from Ali14.Info despite the same shape.
+        /// Separate type from PaymentDetailsResponse.Info despite the same shape.
         /// </summary>
         public class Info
         {

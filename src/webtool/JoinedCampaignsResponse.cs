@@ -7,10 +7,10 @@ using Newtonsoft.Json;
 namespace BRARITIA.webtool
 {
     /// <summary>
-    /// Ali11 only groups the nested reply types, and JoinedCampaigns is the root to deserialize
+    /// JoinedCampaignsResponse only groups the nested reply types, and JoinedCampaigns is the root to deserialize
     /// into.
     /// </summary>
-    public class Ali11
+    public class JoinedCampaignsResponse
     {
         public class Data
         {
@@ -19,13 +19,13 @@ namespace BRARITIA.webtool
             /// zero-length array, so check both before indexing.
             /// </summary>
             [JsonProperty("pagelist")]
-            public BRARITIA.webtool.Ali11.Pagelist[] Pagelist { get; set; }
+            public BRARITIA.webtool.JoinedCampaignsResponse.Pagelist[] Pagelist { get; set; }
 
             [JsonProperty("paginator")]
-            public BRARITIA.webtool.Ali11.Paginator Paginator { get; set; }
+            public BRARITIA.webtool.JoinedCampaignsResponse.Paginator Paginator { get; set; }
 
             [JsonProperty("statusList")]
-            public BRARITIA.webtool.Ali11.StatusList[] StatusList { get; set; }
+            public BRARITIA.webtool.JoinedCampaignsResponse.StatusList[] StatusList { get; set; }
         }
 
         public class Info
@@ -44,10 +44,10 @@ namespace BRARITIA.webtool
         public class JoinedCampaigns
         {
             [JsonProperty("data")]
-            public BRARITIA.webtool.Ali11.Data Data { get; set; }
+            public BRARITIA.webtool.JoinedCampaignsResponse.Data Data { get; set; }
 
             [JsonProperty("info")]
-            public BRARITIA.webtool.Ali11.Info Info { get; set; }
+            public BRARITIA.webtool.JoinedCampaignsResponse.Info Info { get; set; }
 
             [JsonProperty("invalidKey")]
             public object InvalidKey { get; set; }
@@ -270,69 +270,5 @@ namespace BRARITIA.webtool
             [JsonProperty("totalPage")]
             public long TotalPage { get; set; }
         }
-    }
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-    public class Resp
-    {
-
-
-
-        [JsonProperty("model")]
-        public string Model { get; set; }
-        /// <summary>
-        /// The C# name differs from the JSON key "request_id", so renaming this property does not
-        /// change what it reads.
-        /// </summary>
-        [JsonProperty("request_id")]
-        public string RequestId { get; set; }
-
-    }
-
-
-    /// <summary>
-    /// No JsonProperty attributes, so Newtonsoft.Json matches these public fields by name when
-    /// deserializing.
-    /// </summary>
-    public  class List_webwxbatchgetcontact
-    {
-        /// <summary>
-        /// Both fields start as String.Empty, so they are null only if null is assigned or read in.
-        /// </summary>
-        public String ChatRoomId = String.Empty;
-        public String UserName = String.Empty;
-    }
-    /// <summary>
-    /// Property names mirror the reply's capitalised keys exactly, and each JsonProperty pins that
-    /// mapping.
-    /// </summary>
-    public class webwxuploadmediaData
-    {
-        [JsonProperty("BaseResponse")]
-        public BaseResponse BaseResponse { get; set; }
-
-        [JsonProperty("CDNThumbImgHeight")]
-        public long CDNThumbImgHeight { get; set; }
-
-        [JsonProperty("CDNThumbImgWidth")]
-        public long CDNThumbImgWidth { get; set; }
-
-        [JsonProperty("MediaId")]
-        public string MediaId { get; set; }
-
-        [JsonProperty("StartPos")]
-        public long StartPos { get; set; }
     }
 }
