@@ -9,8 +9,9 @@ namespace BRARITIA.MyForm
     public partial class MainForm
     {
         /// <summary>
-        /// Loads what the jobs read from the database (MyWxDBClass.DbPath): the orders, the white
-        /// and black lists, the gift catalogue and the price bands of the order points.
+        /// Loads what the chat commands and the order code read from the database
+        /// (MyWxDBClass.DbPath): the orders, the white and black lists, the gift catalogue and the
+        /// price bands of the order points.
         /// </summary>
         partial void InitData()
         {

@@ -70,7 +70,7 @@ namespace BRARITIA.MyForm
 
         partial void InitData();
 
-        partial void InitChatJobs();
+        partial void InitChatRules();
 
         partial void InitWeChat();
 
@@ -95,7 +95,7 @@ namespace BRARITIA.MyForm
             MainMenuStrip = mainMenu;
             sendlog = AddLog;
             InitData();
-            InitChatJobs();
+            InitChatRules();
             InitWeChat();
             InitAlimama();
             InitScreens();

@@ -5,7 +5,7 @@ namespace BRARITIA.MyUI
 {
     public  class MyDrawClass
     {
-        public static Bitmap WaySOne(Image i) {   //把图片裁减为圆形并使其背景透明
+        public static Bitmap CropToCircle(Image i) {   //把图片裁减为圆形并使其背景透明
             // The new bitmap's default 32bpp ARGB pixels start transparent, so the corners outside
             // the ellipse stay clear.
             Bitmap myBmp = new System.Drawing.Bitmap(i.Width, i.Height);       //实例一个和源图片尺寸相同的位图

@@ -32,12 +32,12 @@ namespace BRARITIA.MyUI
         [DllImport("user32.dll", CharSet=CharSet.Auto)]
         public static extern int SetClassLong(IntPtr hwnd, int nIndex, int dwNewLong);
 
-        private static void MainForm_MouseDown(object sender, MouseEventArgs e)
+        private static void Form_MouseDown(object sender, MouseEventArgs e)
         {
             if (((Form)sender).WindowState == FormWindowState.Normal)
             {
                 ReleaseCapture();
-                SendMessage(((Form)sender).Handle, WM_SYSCOMMAND, 61458, 0);
+                SendMessage(((Form)sender).Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
             }
         }
 
@@ -89,7 +89,7 @@ namespace BRARITIA.MyUI
             l_close.MouseEnter += (sender, e) => { l_close.BackColor = Color.Red; };
             l_close.MouseLeave += (sender, e) => { l_close.BackColor = Color.Transparent; };
             f.Controls.Add(l_close);
-            f.MouseDown += new MouseEventHandler(MainForm_MouseDown);
+            f.MouseDown += new MouseEventHandler(Form_MouseDown);
         }
 
         public static void SetHeadWithOutMin(Form f, string headtxt)
@@ -128,7 +128,7 @@ namespace BRARITIA.MyUI
             l_close.MouseEnter += (sender, e) => { l_close.BackColor = Color.Red; };
             l_close.MouseLeave += (sender, e) => { l_close.BackColor = Color.Transparent; };
             f.Controls.Add(l_close);
-            f.MouseDown += new MouseEventHandler(MainForm_MouseDown);
+            f.MouseDown += new MouseEventHandler(Form_MouseDown);
         }
 
         public static void SetMainHead(Form f, string headtxt)
@@ -202,7 +202,7 @@ namespace BRARITIA.MyUI
             l_close.MouseEnter += (sender, e) => { l_close.BackColor = Color.Red; };
             l_close.MouseLeave += (sender, e) => { l_close.BackColor = Color.Transparent; };
             f.Controls.Add(l_close);
-            f.MouseDown += new MouseEventHandler(MainForm_MouseDown);
+            f.MouseDown += new MouseEventHandler(Form_MouseDown);
         }
 
         internal static string GetHeadFontName()

@@ -95,7 +95,7 @@ msg = string.Concat(new object[]
 MyAliClass.zj(),
 ordernum,
 MyAliClass.zk(),
-MyFindClass.gettypes(num),
+MyFindClass.OrderStateText(num),
 MyAliClass.zl(),
 num2,
 MyAliClass.zm()
@@ -265,7 +265,7 @@ num7 = MyAliClass.GetIntegral(Convert.ToDouble(MainForm.OrderDT.Rows[i][5]), Con
 MainForm.OrderDT.Rows[i][8] = num7;
 list.Add(MainForm.OrderDT.Rows[i][3].ToString() + MyAliClass.zx() + num7);
 num6 = Convert.ToInt32(MainForm.OrderDT.Rows[i][4]);
-list2.Add(MyAliClass.zy() + MainForm.OrderDT.Rows[i][2].ToString() + MyAliClass.zz() + MyFindClass.gettypes(Convert.ToInt32(MainForm.OrderDT.Rows[i][4].ToString())) + MyAliClass.aaa() + num7 + MyAliClass.aab());
+list2.Add(MyAliClass.zy() + MainForm.OrderDT.Rows[i][2].ToString() + MyAliClass.zz() + MyFindClass.OrderStateText(Convert.ToInt32(MainForm.OrderDT.Rows[i][4].ToString())) + MyAliClass.aaa() + num7 + MyAliClass.aab());
 switch (num6)
 {
 case 3:
@@ -398,7 +398,7 @@ msg = string.Concat(new object[]
 MyAliClass.aak(),
 ordernum,
 MyAliClass.aal(),
-MyFindClass.gettypes(Convert.ToInt32(MainForm.OrderDT.Rows[i][4].ToString())),
+MyFindClass.OrderStateText(Convert.ToInt32(MainForm.OrderDT.Rows[i][4].ToString())),
 MyAliClass.aam(),
 num2,
 MyAliClass.aan()

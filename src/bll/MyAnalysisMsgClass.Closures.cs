@@ -255,12 +255,12 @@ namespace BRARITIA.bll
 					{
 						if (!gi.GoodsList[num].Ty && !gi.GoodsList[num].Qq)
 						{
-							new HighCommission().getHighCommission(gi.GoodsList[num].GoodsID, gi.GoodsList[num].PvId, gi.GoodsList[num].TkRate, gi.GoodsList[num].Nick, MainForm.AliCookie);
+							new HighCommission().ApplyHighCommission(gi.GoodsList[num].GoodsID, gi.GoodsList[num].PvId, gi.GoodsList[num].TkRate, gi.GoodsList[num].Nick, MainForm.AliCookie);
 						}
 					}
 					else
 					{
-						new HighCommission().getHighCommission(gi.GoodsList[num].GoodsID, gi.GoodsList[num].PvId, gi.GoodsList[num].TkRate, gi.GoodsList[num].Nick, MainForm.AliCookie);
+						new HighCommission().ApplyHighCommission(gi.GoodsList[num].GoodsID, gi.GoodsList[num].PvId, gi.GoodsList[num].TkRate, gi.GoodsList[num].Nick, MainForm.AliCookie);
 					}
 				}
 			}

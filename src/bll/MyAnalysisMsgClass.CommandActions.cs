@@ -294,7 +294,7 @@ namespace BRARITIA.bll
                     //群邀
                     string InviteUin = string.Empty;
                     string msgs = string.Empty;
-                    if (!MyWxDBClass.GetInvitee(Uin, out InviteUin))
+                    if (!MyWxDBClass.GetInviter(Uin, out InviteUin))
                     {
                         msgs = Settings.Default.msg6.Replace("[nn]", MyConvertClass.GetEmoji(MyFindClass.User_UserNameToNicName(UserName)));
                     }

@@ -330,7 +330,7 @@ namespace BRARITIA.bll
                             string InviterUin = string.Empty;
                             // The out value is used as the inviter's Uin. The inviter gets the
                             // same exemptions as the poster: whitelist first, then manager.
-                            if (MyWxDBClass.GetInviteeUin(tempu.Uin, out InviterUin))
+                            if (MyWxDBClass.GetInviterUin(tempu.Uin, out InviterUin))
                             {
                                 otheruin = MyFindClass.User_UinToUserName(InviterUin, groupusername);
 
@@ -401,7 +401,7 @@ namespace BRARITIA.bll
                                 return;
                             }
                             string InviterUin = string.Empty;
-                            if (MyWxDBClass.GetInviteeUin(tempu.Uin, out InviterUin))
+                            if (MyWxDBClass.GetInviterUin(tempu.Uin, out InviterUin))
                             {
                                 otheruin = MyFindClass.User_UinToUserName(InviterUin, groupusername);
                                 if (MyFindClass.IsManage(otheruin, chatroomid) > 0)

@@ -223,7 +223,7 @@ namespace BRARITIA.bll
 			{
 				return null;
 			}
-			byte[] array = MyConvertClass.ReadFile_(picpath);
+			byte[] array = MyConvertClass.ReadFileBytes(picpath);
 			if (array == null)
 			{
 				return null;
@@ -284,7 +284,7 @@ namespace BRARITIA.bll
 			{
 				return null;
 			}
-			byte[] array = MyConvertClass.ReadFile_(picpath);
+			byte[] array = MyConvertClass.ReadFileBytes(picpath);
 			if (array == null)
 			{
 				return null;
@@ -381,7 +381,7 @@ namespace BRARITIA.bll
 			}
 			return FormsAuthentication.HashPasswordForStoringInConfigFile(str, MyConvertClass.FullHashAlgorithm()).ToLower();
 		}
-		private static byte[] ReadFile_(string fileName)
+		private static byte[] ReadFileBytes(string fileName)
 		{
 			if (!File.Exists(fileName))
 			{

@@ -218,8 +218,8 @@ namespace BRARITIA.bll
             }
             return string.Empty;
         }
-        //获得初始化错误性质
-        public static string gettypes(int state)
+        //订单状态的文字
+        public static string OrderStateText(int state)
         {
             string result = string.Empty;
             switch (state)

@@ -581,7 +581,7 @@ CREATE TABLE IF NOT EXISTS wx_backintegral_tb (
         /// <summary>
         /// Who invited the user last, by name; empty when nobody did.
         /// </summary>
-        public static bool GetInvitee(string uin, out string inviter)
+        public static bool GetInviter(string uin, out string inviter)
         {
             inviter = string.Empty;
             try
@@ -605,7 +605,7 @@ CREATE TABLE IF NOT EXISTS wx_backintegral_tb (
         /// <summary>
         /// The Uin of whoever invited the user last; false when nobody did.
         /// </summary>
-        public static bool GetInviteeUin(string uin, out string inviterUin)
+        public static bool GetInviterUin(string uin, out string inviterUin)
         {
             inviterUin = string.Empty;
             try

@@ -20,7 +20,7 @@ namespace BRARITIA.manage
         /// Applies for the campaign of the product whose commission rate is the highest one above
         /// tkRate and not applied for yet; nothing happens when there is none.
         /// </summary>
-        public void getHighCommission(string goodsId, string pvId, double tkRate, string nick, MyCookieContainer cookie)
+        public void ApplyHighCommission(string goodsId, string pvId, double tkRate, string nick, MyCookieContainer cookie)
         {
             MyHttpRequest myHttpRequest = new MyHttpRequest();
             string token = cookie == null ? string.Empty : cookie.GetCookieValue("_tb_token_");

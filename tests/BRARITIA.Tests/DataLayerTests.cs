@@ -260,9 +260,9 @@ namespace BRARITIA.Tests
             // With names blank, the inviter is told by Uin.
             Assert.Equal(" 的邀请人是 alice_wx", Say("谁邀请BOB"));
             string inviter;
-            Assert.True(MyWxDBClass.GetInviteeUin("carol_wx", out inviter));
+            Assert.True(MyWxDBClass.GetInviterUin("carol_wx", out inviter));
             Assert.Equal("alice_wx", inviter);
-            Assert.False(MyWxDBClass.GetInviteeUin("bot_wx", out inviter));
+            Assert.False(MyWxDBClass.GetInviterUin("bot_wx", out inviter));
             string line = (string)settings["msg19"] + settings["msg20"] + 1 + settings["msg2"];
             Assert.Equal(settings["msg8"] + line + line, Say("邀请排行"));
 

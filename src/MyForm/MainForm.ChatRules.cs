@@ -7,7 +7,7 @@ using BRARITIA.bll;
 namespace BRARITIA.MyForm
 {
     /// <summary>
-    /// The chat jobs' rules: the command table (Config/MyCode.json) and the moderation lists and
+    /// The chat rules: the command table (Config/MyCode.json) and the moderation lists and
     /// switches (Config/ChatRules.json), both files a user edits. Groups are kept there by
     /// ChatRoomID and turned into this session's group user names once the groups are loaded; the
     /// member sweep (CheckUserLegal) then runs on the monitored groups.
@@ -46,7 +46,7 @@ namespace BRARITIA.MyForm
 
         private System.Threading.Timer sweepTimer;
 
-        partial void InitChatJobs()
+        partial void InitChatRules()
         {
             LoadChatRules();
             sweepTimer = new System.Threading.Timer(state => SweepMembers(), null, 10000, 60000);

@@ -153,23 +153,23 @@ namespace BRARITIA.MyForm
                 templist.Add(BRARITIA.bll.MyConvertClass.GetEmoji(l[i].NicName));
                 templist.Add(l[i].GroupRoomID);
                 templist.Add(BRARITIA.bll.MyConvertClass.GetEmoji(l[i].GroupNic));
-                dataGridView1.Rows.Add(new object[] { i + 1, l[i].CreateTime, l[i].OrderNum, l[i].OrderTitle, gettypes(l[i].State), l[i].Price, l[i].Yjbl.ToString(J_BackIntegralSettingForm.StringDecrypter("RjI=")) + J_BackIntegralSettingForm.StringDecrypter("JQ=="), l[i].Yj, l[i].Uin == string.Empty ? 0 : l[i].Integral, l[i].Uin, BRARITIA.bll.MyConvertClass.GetEmoji(l[i].NicName), l[i].GroupRoomID, BRARITIA.bll.MyConvertClass.GetEmoji(l[i].GroupNic), l[i].GoodsID });
-                if (gettypes(l[i].State) == J_BackIntegralSettingForm.StringDecrypter(""))
+                dataGridView1.Rows.Add(new object[] { i + 1, l[i].CreateTime, l[i].OrderNum, l[i].OrderTitle, OrderStateText(l[i].State), l[i].Price, l[i].Yjbl.ToString(J_BackIntegralSettingForm.StringDecrypter("RjI=")) + J_BackIntegralSettingForm.StringDecrypter("JQ=="), l[i].Yj, l[i].Uin == string.Empty ? 0 : l[i].Integral, l[i].Uin, BRARITIA.bll.MyConvertClass.GetEmoji(l[i].NicName), l[i].GroupRoomID, BRARITIA.bll.MyConvertClass.GetEmoji(l[i].GroupNic), l[i].GoodsID });
+                if (OrderStateText(l[i].State) == J_BackIntegralSettingForm.StringDecrypter(""))
                 {
                     dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[4].Style.Font = font;
                     dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[4].Style.ForeColor = System.Drawing.Color.Green;
                 }
-                else if (gettypes(l[i].State) == J_BackIntegralSettingForm.StringDecrypter(""))
+                else if (OrderStateText(l[i].State) == J_BackIntegralSettingForm.StringDecrypter(""))
                 {
                     dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[4].Style.Font = font;
                     dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[4].Style.ForeColor = System.Drawing.Color.FromArgb(255, 0, 0);
                 }
-                else if (gettypes(l[i].State) == J_BackIntegralSettingForm.StringDecrypter(""))
+                else if (OrderStateText(l[i].State) == J_BackIntegralSettingForm.StringDecrypter(""))
                 {
                     dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[4].Style.Font = font;
                     dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[4].Style.ForeColor = System.Drawing.Color.FromArgb(108, 108, 108);
                 }
-                else if (gettypes(l[i].State) == J_BackIntegralSettingForm.StringDecrypter("5oiQ5Yqf"))
+                else if (OrderStateText(l[i].State) == J_BackIntegralSettingForm.StringDecrypter("5oiQ5Yqf"))
                 {
                 }
             }
@@ -185,7 +185,7 @@ namespace BRARITIA.MyForm
             base.Dispose(disposing);
         }
 
-        private string gettypes( int state )
+        private string OrderStateText( int state )
         {
             string str = string.Empty;
             switch (state)
@@ -621,18 +621,18 @@ namespace BRARITIA.MyForm
         {
             if (textBox6.Text.Trim() == string.Empty)
             {
-                SendMessage(dataGridView1.Handle, 11, 0, System.IntPtr.Zero);
+                SendMessage(dataGridView1.Handle, WM_SETREDRAW, 0, System.IntPtr.Zero);
                 for (int i = 0; i < dataGridView1.Rows.Count; ++i)
                 {
                     dataGridView1.Rows[i].Visible = true;
                 }
 
-                SendMessage(dataGridView1.Handle, 11, 1, System.IntPtr.Zero);
+                SendMessage(dataGridView1.Handle, WM_SETREDRAW, 1, System.IntPtr.Zero);
                 dataGridView1.Refresh();
             }
             else
             {
-                SendMessage(dataGridView1.Handle, 11, 0, System.IntPtr.Zero);
+                SendMessage(dataGridView1.Handle, WM_SETREDRAW, 0, System.IntPtr.Zero);
                 for (int i = 0; i < dataGridView1.Rows.Count; ++i)
                 {
                     if (dataGridView1.Rows[i].Cells[2].Value != null && dataGridView1.Rows[i].Cells[2].Value.ToString().Contains(textBox6.Text) || dataGridView1.Rows[i].Cells[3].Value != null && dataGridView1.Rows[i].Cells[3].Value.ToString().Contains(textBox6.Text) || dataGridView1.Rows[i].Cells[9].Value != null && dataGridView1.Rows[i].Cells[9].Value.ToString().Contains(textBox6.Text) || dataGridView1.Rows[i].Cells[10].Value != null && dataGridView1.Rows[i].Cells[10].Value.ToString().Contains(textBox6.Text) || dataGridView1.Rows[i].Cells[11].Value != null && dataGridView1.Rows[i].Cells[11].Value.ToString().Contains(textBox6.Text))
@@ -645,7 +645,7 @@ namespace BRARITIA.MyForm
                     }
                 }
 
-                SendMessage(dataGridView1.Handle, 11, 1, System.IntPtr.Zero);
+                SendMessage(dataGridView1.Handle, WM_SETREDRAW, 1, System.IntPtr.Zero);
                 dataGridView1.Refresh();
             }
         }
