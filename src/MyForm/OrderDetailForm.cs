@@ -100,7 +100,7 @@ namespace BRARITIA.MyForm
 
         private void dataGridView1_CellClick( object sender, System.Windows.Forms.DataGridViewCellEventArgs e )
         {
-            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.ColumnIndex == 3)
+            if (e.RowIndex >= 0 && e.ColumnIndex == 3)
             {
                 try
                 {
@@ -684,8 +684,7 @@ namespace BRARITIA.MyForm
             dataGridView1.EndEdit();
             if (ordernum != string.Empty)
             {
-                string result = string.Empty;
-                bool issuccess = BRARITIA.bll.MyWxDBClass.DelOrders(ordernum, out result);
+                bool issuccess = BRARITIA.bll.MyWxDBClass.DelOrders(ordernum, out string result);
                 if (result != string.Empty)
                 {
                     System.Windows.Forms.MessageBox.Show(result);
@@ -705,8 +704,7 @@ namespace BRARITIA.MyForm
             dataGridView1.EndEdit();
             if (ordernum != string.Empty)
             {
-                string result = string.Empty;
-                bool issuccess = BRARITIA.bll.MyWxDBClass.DelOrders2(ordernum, out result);
+                bool issuccess = BRARITIA.bll.MyWxDBClass.DelOrders2(ordernum, out string result);
                 if (result != string.Empty)
                 {
                     System.Windows.Forms.MessageBox.Show(result);
@@ -724,8 +722,7 @@ namespace BRARITIA.MyForm
         private void 删除全部订单ToolStripMenuItem_Click( object sender, System.EventArgs e )
         {
             dataGridView1.EndEdit();
-            string result = string.Empty;
-            bool issuccess = BRARITIA.bll.MyWxDBClass.DelAllOrders2(out result);
+            bool issuccess = BRARITIA.bll.MyWxDBClass.DelAllOrders2(out string result);
             if (result != string.Empty)
             {
                 System.Windows.Forms.MessageBox.Show(result);
@@ -747,8 +744,7 @@ namespace BRARITIA.MyForm
                 string useid = string.Empty;
                 if (!string.IsNullOrEmpty(useid))
                 {
-                    string result = string.Empty;
-                    bool issaccess = BRARITIA.bll.MyWxDBClass.EditOrders(ordernum, useid, out result);
+                    bool issaccess = BRARITIA.bll.MyWxDBClass.EditOrders(ordernum, useid, out string result);
                     if (result != string.Empty)
                     {
                         System.Windows.Forms.MessageBox.Show(result);

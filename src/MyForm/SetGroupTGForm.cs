@@ -180,8 +180,7 @@ namespace BRARITIA.MyForm
                 MyHttpRequest myHttpRequest = new MyHttpRequest();
                 myHttpRequest.SetDefault();
                 string text = myHttpRequest.HttpRequest(GuideListUrl(), MainForm.AliCookie);
-                bool flag = false;
-                guideListData guideListData = JsonFormat.Str_To_Class<guideListData>(text, out flag);
+                guideListData guideListData = JsonFormat.Str_To_Class<guideListData>(text, out bool flag);
                 if (!flag || guideListData.Data == null || guideListData.Data.GuideList == null)
                 {
                     ShowLog.Show(GuideListFailedMessage(), Color.Red, string.Empty, string.Empty);
@@ -211,7 +210,6 @@ namespace BRARITIA.MyForm
                 {
                     myHttpRequest.SetDefault();
                     text = myHttpRequest.HttpRequest(AdzoneListUrlPrefix() + j + AdzoneListUrlSuffix(), MainForm.AliCookie);
-                    flag = false;
                     AdzoneManage adzoneManage = JsonFormat.Str_To_Class<AdzoneManage>(text, out flag);
                     if (adzoneManage == null || !adzoneManage.Ok)
                     {

@@ -34,8 +34,7 @@ return false;
 }
 bool flag = false;
 bool flag2 = false;
-DataTable orderDT;
-lock (orderDT = MainForm.OrderDT)
+lock (MainForm.OrderDT)
 {
 for (int i = 0; i < MainForm.OrderDT.Rows.Count; i++)
 {
@@ -66,7 +65,7 @@ msg = MyAliClass.zr() + MyConvertClass.GetEmoji(text4) + MyAliClass.zs();
 msg = msg.Replace(MyAliClass.zt(), MyConvertClass.GetEmoji(nic));
 }
 }
-else if (MyConvertClass.ConvertLongDateTime10(Convert.ToInt64(MainForm.OrderDT.Rows[i][1])).AddDays((double)Settings.Default.updatedays) < DateTime.Now)
+else if (MyConvertClass.ConvertLongDateTime10(Convert.ToInt64(MainForm.OrderDT.Rows[i][1])).AddDays(Settings.Default.updatedays) < DateTime.Now)
 {
 msg = MyAliClass.zg() + Settings.Default.updatedays + MyAliClass.zh();
 msg = msg.Replace(MyAliClass.zi(), MyConvertClass.GetEmoji(nic));
@@ -125,7 +124,7 @@ switch (num)
 {
 case 3:
 num4 += num2;
-lock (orderDT = MainForm.OrderDT)
+lock (MainForm.OrderDT)
 {
 for (int i = 0; i < MainForm.OrderDT.Rows.Count; i++)
 {
@@ -146,7 +145,7 @@ num7++;
 break;
 case 14:
 num4 += num2;
-lock (orderDT = MainForm.OrderDT)
+lock (MainForm.OrderDT)
 {
 for (int i = 0; i < MainForm.OrderDT.Rows.Count; i++)
 {
@@ -163,8 +162,7 @@ MyWxDBClass.UserBindOrders(uin, num3, num4, num5, num6, num7);
 if (Settings.Default.integraltype != 0 && Settings.Default.integraltype == 1 && ordernum.Length > 4)
 {
 string item = ordernum.Substring(ordernum.Length - 4, 4);
-List<string> list = new List<string>();
-MyWxDBClass.GetUserLastOrder4Nums(uin, out list);
+MyWxDBClass.GetUserLastOrder4Nums(uin, out List<string> list);
 if (!list.Contains(item))
 {
 list.Add(item);
@@ -184,8 +182,7 @@ IsBackground = true
 }
 if (Settings.Default.integraltype == 1)
 {
-string text5 = string.Empty;
-MyAliClass.BindSyncOrderNum(uin, nic, wxh, groupusername, groupnic, roomid, out text5);
+MyAliClass.BindSyncOrderNum(uin, nic, wxh, groupusername, groupnic, roomid, out string text5);
 msg = msg + MyAliClass.zv() + text5;
 }
 return flag2;
@@ -209,8 +206,7 @@ if (groupusername != string.Empty && !MyWxDBClass.CheckGroup(groupusername, out 
 {
 return flag;
 }
-List<string> list3 = new List<string>();
-MyWxDBClass.GetUserLastOrder4Nums(uin, out list3);
+MyWxDBClass.GetUserLastOrder4Nums(uin, out List<string> list3);
 if (list3.Count < 1)
 {
 msg = MyAliClass.zw();
@@ -221,8 +217,7 @@ int num2 = 0;
 int num3 = 0;
 int num4 = 0;
 int num5 = 0;
-DataTable orderDT;
-lock (orderDT = MainForm.OrderDT)
+lock (MainForm.OrderDT)
 {
 string s = string.Empty;
 object value = DBNull.Value;
@@ -243,7 +238,7 @@ s = MainForm.OrderDT.Rows[i][2].ToString();
 if (s.Length >= 5)
 {
 s = s.Substring(s.Length - 4, 4);
-if (list3.Contains(s) && MyConvertClass.ConvertLongDateTime10(Convert.ToInt64(MainForm.OrderDT.Rows[i][1])).AddDays((double)Settings.Default.updatedays) >= DateTime.Now)
+if (list3.Contains(s) && MyConvertClass.ConvertLongDateTime10(Convert.ToInt64(MainForm.OrderDT.Rows[i][1])).AddDays(Settings.Default.updatedays) >= DateTime.Now)
 {
 if (MainForm.OrderDT.Rows[i][9] is DBNull)
 {
@@ -344,8 +339,7 @@ return false;
 }
 bool flag = false;
 bool flag2 = false;
-DataTable orderDT;
-lock (orderDT = MainForm.OrderDT)
+lock (MainForm.OrderDT)
 {
 for (int i = 0; i < MainForm.OrderDT.Rows.Count; i++)
 {
@@ -376,7 +370,7 @@ msg = MyAliClass.aas() + MyConvertClass.GetEmoji(text4) + MyAliClass.aat();
 msg = msg.Replace(MyAliClass.aau(), MyConvertClass.GetEmoji(nic));
 }
 }
-else if (MyConvertClass.ConvertLongDateTime10(Convert.ToInt64(MainForm.OrderDT.Rows[i][1])).AddDays((double)Settings.Default.updatedays) < DateTime.Now)
+else if (MyConvertClass.ConvertLongDateTime10(Convert.ToInt64(MainForm.OrderDT.Rows[i][1])).AddDays(Settings.Default.updatedays) < DateTime.Now)
 {
 msg = MyAliClass.aah() + Settings.Default.updatedays + MyAliClass.aai();
 msg = msg.Replace(MyAliClass.aaj(), MyConvertClass.GetEmoji(nic));
@@ -428,7 +422,7 @@ switch (num)
 {
 case 3:
 num4 += num2;
-lock (orderDT = MainForm.OrderDT)
+lock (MainForm.OrderDT)
 {
 for (int i = 0; i < MainForm.OrderDT.Rows.Count; i++)
 {
@@ -449,7 +443,7 @@ num7++;
 break;
 case 14:
 num4 += num2;
-lock (orderDT = MainForm.OrderDT)
+lock (MainForm.OrderDT)
 {
 for (int i = 0; i < MainForm.OrderDT.Rows.Count; i++)
 {
@@ -466,8 +460,7 @@ MyWxDBClass.UserBindOrders(uin, num3, num4, num5, num6, num7);
 if (Settings.Default.integraltype != 0 && Settings.Default.integraltype == 1 && ordernum.Length > 4)
 {
 string item = ordernum.Substring(ordernum.Length - 4, 4);
-List<string> list = new List<string>();
-MyWxDBClass.GetUserLastOrder4Nums(uin, out list);
+MyWxDBClass.GetUserLastOrder4Nums(uin, out List<string> list);
 if (!list.Contains(item))
 {
 list.Add(item);
@@ -487,8 +480,7 @@ IsBackground = true
 }
 if (Settings.Default.integraltype == 1)
 {
-string text5 = string.Empty;
-MyAliClass.BindSyncOrderNum(uin, nic, wxh, groupusername, groupnic, roomid, out text5);
+MyAliClass.BindSyncOrderNum(uin, nic, wxh, groupusername, groupnic, roomid, out string text5);
 msg = msg + MyAliClass.aaw() + text5;
 }
 return flag2;
@@ -509,8 +501,7 @@ MyAliClass.aay(),
 MainForm.AliCookie.GetCookieValue(MyAliClass.aaz()),
 MyAliClass.aba()
 }), MainForm.AliCookie);
-Estimates estimates = new Estimates();
-estimates = JsonFormat.Str_To_Class<Estimates>(text, out flag);
+Estimates estimates = JsonFormat.Str_To_Class<Estimates>(text, out flag);
 if (flag && estimates.Data != null)
 {
 aliEstimatesInfo.YesterdayEstimatesPrice = estimates.Data.YesterdayTotal;
@@ -529,8 +520,7 @@ MyAliClass.abg(),
 MainForm.AliCookie.GetCookieValue(MyAliClass.abh()),
 MyAliClass.abi()
 }), MainForm.AliCookie);
-OrderList orderList = new OrderList();
-orderList = JsonFormat.Str_To_Class<OrderList>(text, out flag);
+OrderList orderList = JsonFormat.Str_To_Class<OrderList>(text, out flag);
 double num = 0.0;
 if (flag && orderList.Data != null && orderList.Data.PaymentList != null)
 {
@@ -561,8 +551,7 @@ MainForm.AliCookie.GetCookieValue(MyAliClass.abl()),
 MyAliClass.abm()
 }), MainForm.AliCookie);
 int num2 = 0;
-GetPromotionEffectByProduct getPromotionEffectByProduct = new GetPromotionEffectByProduct();
-getPromotionEffectByProduct = JsonFormat.Str_To_Class<GetPromotionEffectByProduct>(text, out flag);
+GetPromotionEffectByProduct getPromotionEffectByProduct = JsonFormat.Str_To_Class<GetPromotionEffectByProduct>(text, out flag);
 if (flag && getPromotionEffectByProduct.Data != null && getPromotionEffectByProduct.Data.ResultList != null)
 {
 ResultList[] resultList = getPromotionEffectByProduct.Data.ResultList;
@@ -609,8 +598,7 @@ return num;
 public static int GetOrderNum(List<int> stateList, string uin)
 {
 int num = 0;
-DataTable orderDT;
-lock (orderDT = MainForm.OrderDT)
+lock (MainForm.OrderDT)
 {
 for (int i = 0; i < MainForm.OrderDT.Rows.Count; i++)
 {
@@ -626,8 +614,7 @@ return num;
 public static int GetOrderNumForUID(List<int> stateList, string uid)
 {
 int num = 0;
-DataTable orderDT;
-lock (orderDT = MainForm.OrderDT)
+lock (MainForm.OrderDT)
 {
 for (int i = 0; i < MainForm.OrderDT.Rows.Count; i++)
 {
@@ -685,8 +672,7 @@ int num2 = 0;
 int num3 = 0;
 double num4 = 0.0;
 object obj = DBNull.Value;
-DataTable orderDT;
-lock (orderDT = MainForm.OrderDT)
+lock (MainForm.OrderDT)
 {
 for (int i = 0; i < MainForm.OrderDT.Rows.Count; i++)
 {
@@ -732,7 +718,7 @@ else
 int num5 = 1;
 int integral = MyAliClass.GetIntegral(Convert.ToDouble(payment.TotalAlipayFeeString), Convert.ToDouble(payment.FeeString));
 int num6 = (int)MyConvertClass.UNIX_TIMESTAMP_10(DateTime.ParseExact(payment.CreateTime, MyAliClass.abn(), CultureInfo.CurrentCulture));
-lock (orderDT = MainForm.OrderDT)
+lock (MainForm.OrderDT)
 {
 for (int i = 0; i < MainForm.OrderDT.Rows.Count; i++)
 {
@@ -789,7 +775,7 @@ myHttpRequest.SetDefault();
 string html = myHttpRequest.HttpRequest(string.Concat(new object[]
 {
 MyAliClass.jsg(),
-DateTime.Now.AddDays((double)(-(double)days)).ToString(MyAliClass.abs()),
+DateTime.Now.AddDays(-days).ToString(MyAliClass.abs()),
 MyAliClass.abt(),
 DateTime.Now.ToString(MyAliClass.abu()),
 MyAliClass.abv(),
@@ -802,8 +788,7 @@ MyAliClass.aby(),
 MainForm.AliCookie.GetCookieValue(MyAliClass.abz()),
 MyAliClass.aca()
 }), MainForm.AliCookie);
-OrderList orderList = new OrderList();
-orderList = JsonFormat.Str_To_Class<OrderList>(html, out flag);
+OrderList orderList = JsonFormat.Str_To_Class<OrderList>(html, out flag);
 if (!flag || orderList.Data == null || orderList.Data.PaymentList == null)
 {
 break;
@@ -867,8 +852,7 @@ MyAliClass.aci(),
 MainForm.AliCookie.GetCookieValue(MyAliClass.acj()),
 MyAliClass.ack()
 }), MainForm.AliCookie);
-OrderList orderList = new OrderList();
-orderList = JsonFormat.Str_To_Class<OrderList>(html, out flag);
+OrderList orderList = JsonFormat.Str_To_Class<OrderList>(html, out flag);
 if (!flag || orderList.Data == null || orderList.Data.PaymentList == null)
 {
 break;

@@ -310,9 +310,8 @@ namespace BRARITIA.bll
 					{
 						for (int i = 0; i < MyAnalysisMsgClass.InviteList.Count; i++)
 						{
-							// The object casts force a reference comparison, so only this exact
-							// mit instance is matched, not an equal one.
-							if ((object)MyAnalysisMsgClass.InviteList[i] == (object)mit)
+							// Only this exact mit instance is matched, not an equal one.
+							if (MyAnalysisMsgClass.InviteList[i] == mit)
 							{
 								MyAnalysisMsgClass.InviteList[i].Completed = false;
 								break;
@@ -330,7 +329,7 @@ namespace BRARITIA.bll
 			{
 				for (int i = 0; i < MyAnalysisMsgClass.InviteList.Count; i++)
 				{
-					if ((object)MyAnalysisMsgClass.InviteList[i] == (object)mit)
+					if (MyAnalysisMsgClass.InviteList[i] == mit)
 					{
 						MyAnalysisMsgClass.InviteList[i].Completed = false;
 						break;

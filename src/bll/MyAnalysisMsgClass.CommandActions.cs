@@ -586,8 +586,7 @@ namespace BRARITIA.bll
                     if (!string.IsNullOrEmpty(tempusername))
                     {
 
-                        int tempi = 0;
-                        tempi = MainForm.GuideList.FindIndex(g => g.UserName == tempusername && g.MsgUserName == msgusername);
+                        int tempi = MainForm.GuideList.FindIndex(g => g.UserName == tempusername && g.MsgUserName == msgusername);
 
 
                         if (tempi < 0)
@@ -634,8 +633,7 @@ namespace BRARITIA.bll
                     if (!string.IsNullOrEmpty(tempusername) && !string.IsNullOrEmpty(keywordstr) && keywordstr.Trim() != string.Empty)
                     {
 
-                        int tempi = 0;
-                        tempi = MainForm.GuideList.FindIndex(g => g.UserName == tempusername && g.MsgUserName == msgusername);
+                        int tempi = MainForm.GuideList.FindIndex(g => g.UserName == tempusername && g.MsgUserName == msgusername);
 
 
                         if (tempi < 0)

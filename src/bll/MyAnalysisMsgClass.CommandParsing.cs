@@ -361,7 +361,6 @@ namespace BRARITIA.bll
                 codestr == Settings.Default.修改交易 ||
                 codestr == Settings.Default.查询交易))
             {
-                tempnicname = string.Empty;
                 tempnicname = list[0];
                 UserName = MyFindClass.User_NicNameToUserName(tempnicname, groupusername);
                 Uin = MyFindClass.User_UserNameToUin(UserName);
@@ -414,7 +413,6 @@ namespace BRARITIA.bll
                 }
                 catch
                 { }
-                tempnicname = string.Empty;
                 tempnicname = list[1];
                 UserName = MyFindClass.User_NicNameToUserName(tempnicname, groupusername);
                 Uin = MyFindClass.User_UserNameToUin(UserName);
@@ -455,7 +453,6 @@ namespace BRARITIA.bll
             // 未指定上级 with mwxh when that nickname resolves to no usable Uin.
             if (list.Count > 0)
             {
-                tempnicname = string.Empty;
                 tempnicname = list[0];
                 UserName = MyFindClass.User_NicNameToUserName(tempnicname, groupusername);
                 Uin = MyFindClass.User_UserNameToUin(UserName);
@@ -663,7 +660,6 @@ namespace BRARITIA.bll
                 codestr == Settings.Default.修改交易 ||
                 codestr == Settings.Default.查询交易))
             {
-                tempnicname = string.Empty;
                 tempnicname = list[0];
                 UserName = MyFindClass.User_NicNameToUserName(tempnicname, groupusername);
                 Uin = MyFindClass.User_UserNameToUin(UserName);
@@ -721,7 +717,6 @@ namespace BRARITIA.bll
                 }
                 catch
                 { }
-                tempnicname = string.Empty;
                 tempnicname = list[1];
                 UserName = MyFindClass.User_NicNameToUserName(tempnicname, groupusername);
                 Uin = MyFindClass.User_UserNameToUin(UserName);

@@ -92,7 +92,7 @@ namespace BRARITIA.bll
 				System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 				formatter.Serialize(stream, RealObject);
 				stream.Seek(0L, System.IO.SeekOrigin.Begin);
-				result = (T)((object)formatter.Deserialize(stream));
+				result = (T)formatter.Deserialize(stream);
 			}
 			return result;
 		}
@@ -102,7 +102,7 @@ namespace BRARITIA.bll
 		}
 		public static DateTime ConvertLongDateTime13(long d)
 		{
-			return TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1)).AddMilliseconds((double)d);
+			return TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1)).AddMilliseconds(d);
 		}
 		public static string CorrectEmoji(string html, int dislength, int length = 0)
 		{
@@ -199,7 +199,7 @@ namespace BRARITIA.bll
 			{
 				MemoryStream memoryStream = new MemoryStream();
 				img.Save(memoryStream, img.RawFormat);
-				byte[] array = new byte[(long)memoryStream.Length];
+				byte[] array = new byte[memoryStream.Length];
 				memoryStream.Seek(0L, SeekOrigin.Begin);
 				memoryStream.Read(array, 0, Convert.ToInt32(memoryStream.Length));
 				memoryStream.Dispose();
@@ -349,9 +349,7 @@ namespace BRARITIA.bll
 				myHttpRequest.Method = MyConvertClass.ShortUrlMethod();
 				myHttpRequest.PostData = System.Text.Encoding.UTF8.GetBytes(MyConvertClass.ShortUrlPostPrefix() + HttpUtility.UrlEncode(url, System.Text.Encoding.UTF8));
 				string postresult = myHttpRequest.HttpRequest(MyConvertClass.ShortUrlServiceAddress(), null);
-				ShortInfo shortInfo = new ShortInfo();
-				bool flag2 = false;
-				shortInfo = JsonFormat.Str_To_Class<ShortInfo>(postresult, out flag2);
+				ShortInfo shortInfo = JsonFormat.Str_To_Class<ShortInfo>(postresult, out bool flag2);
 				if (flag2 && !string.IsNullOrEmpty(shortInfo.Url))
 				{
 					result = shortInfo.Url;

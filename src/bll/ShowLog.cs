@@ -25,7 +25,7 @@ namespace BRARITIA.bll
             if (MainForm.sendlog != null)
             {
                 // System messages have no sender, so "-" fills the Uin and nickname fields.
-                MainForm.sendlog((int)LogType.系统日志, "-", "-", msg, c, groupusername, username);
+                MainForm.sendlog(LogType.系统日志, "-", "-", msg, c, groupusername, username);
             }
         }
         public static void Show(int type, string Uin, string nic, string msg, string groupusername, string username)
@@ -50,7 +50,7 @@ namespace BRARITIA.bll
             // handler exists.
             if (MainForm.sendlog != null && Settings.Default.ShowLog)
             {
-                MainForm.sendlog((int)LogType.系统日志, "-", "-", msg, Color.FromArgb(49, 49, 49), groupusername, username);
+                MainForm.sendlog(LogType.系统日志, "-", "-", msg, Color.FromArgb(49, 49, 49), groupusername, username);
             }
         }
 

@@ -11,8 +11,7 @@ namespace BRARITIA.bll
 	{
 		private void ConnClose()
 		{
-			bool flag = this.conn != null;
-			if (flag)
+			if (this.conn != null)
 			{
 				bool flag2 = this.conn.State == (ConnectionState.Connecting | ConnectionState.Executing | ConnectionState.Fetching);
 				while (flag2)
@@ -30,8 +29,7 @@ namespace BRARITIA.bll
 		private bool ConnOpen()
 		{
 			int num = 30;
-			bool flag = this.conn == null;
-			if (flag)
+			if (this.conn == null)
 			{
 				SQLiteConnectionStringBuilder sqliteConnectionStringBuilder = new SQLiteConnectionStringBuilder();
 				sqliteConnectionStringBuilder.DataSource = this.DataPath;
@@ -71,8 +69,7 @@ namespace BRARITIA.bll
 		{
 			List<string> list = new List<string>();
 			List<string> result;
-			object obj = Sqlite_helper.lockvalue;
-			lock (obj)
+			lock (Sqlite_helper.lockvalue)
 			{
 				int num = 10;
 				while (!this.ConnOpen() && num > 0)
@@ -110,8 +107,7 @@ namespace BRARITIA.bll
 		{
 			DataTable dataTable = new DataTable();
 			DataTable result;
-			object obj = Sqlite_helper.lockvalue;
-			lock (obj)
+			lock (Sqlite_helper.lockvalue)
 			{
 				int num = 10;
 				while (!this.ConnOpen() && num > 0)
@@ -143,8 +139,7 @@ namespace BRARITIA.bll
 		{
 			int num = 0;
 			int result;
-			object obj = Sqlite_helper.lockvalue;
-			lock (obj)
+			lock (Sqlite_helper.lockvalue)
 			{
 				int num2 = 10;
 				while (!this.ConnOpen() && num2 > 0)
@@ -172,8 +167,7 @@ namespace BRARITIA.bll
 
 		public int Sql_insert(List<string> Cmd)
 		{
-			object obj = Sqlite_helper.lockvalue;
-			lock (obj)
+			lock (Sqlite_helper.lockvalue)
 			{
 				int num = 10;
 				while (!this.ConnOpen() && num > 0)
@@ -203,8 +197,7 @@ namespace BRARITIA.bll
 		{
 			List<string> list = new List<string>();
 			List<string> result;
-			object obj = Sqlite_helper.lockvalue;
-			lock (obj)
+			lock (Sqlite_helper.lockvalue)
 			{
 				int num = 10;
 				while (!this.ConnOpen() && num > 0)
@@ -220,8 +213,7 @@ namespace BRARITIA.bll
 					sqliteDataAdapter.Fill(dataTable);
 					for (int i = 0; i < dataTable.Columns.Count; i++)
 					{
-						bool flag = dataTable.Rows[0][i] == null;
-						if (flag)
+						if (dataTable.Rows[0][i] == null)
 						{
 							list.Add(string.Empty);
 						}
@@ -247,9 +239,8 @@ namespace BRARITIA.bll
 
 		public bool UpdateTable(DataTable srcTable, string tableName)
 		{
-			bool flag = srcTable == null;
 			bool result;
-			if (flag)
+			if (srcTable == null)
 			{
 				result = false;
 			}
@@ -304,8 +295,7 @@ namespace BRARITIA.bll
 					}));
 				}
 				list.Add(J_BackIntegralSettingForm.StringDecrypter("Q09NTUlUOw=="));
-				object obj = Sqlite_helper.lockvalue;
-				lock (obj)
+				lock (Sqlite_helper.lockvalue)
 				{
 					int num = 10;
 					while (!this.ConnOpen() && num > 0)
@@ -337,9 +327,8 @@ namespace BRARITIA.bll
 
 		public bool UpdateTable2(DataTable srcTable, string tableName)
 		{
-			bool flag = srcTable == null;
 			bool result;
-			if (flag)
+			if (srcTable == null)
 			{
 				result = false;
 			}
@@ -347,8 +336,7 @@ namespace BRARITIA.bll
 			{
 				bool flag2 = false;
 				DataTable dataTable = srcTable.Copy();
-				object obj = Sqlite_helper.lockvalue;
-				lock (obj)
+				lock (Sqlite_helper.lockvalue)
 				{
 					int num = 10;
 					while (!this.ConnOpen() && num > 0)

@@ -35,8 +35,6 @@ namespace BRARITIA.bll
                     rowRead = 0;
                     percent = 0;
 
-                    long rows = (long)dt.Rows.Count; //取得一共有多少行
-
                     sw = new StreamWriter(savePath, false, Encoding.GetEncoding(encoding));
 
                     string tab = "\t";
