@@ -54,7 +54,7 @@ namespace BRARITIA.MyForm
 
         private System.ComponentModel.IContainer components = null;
 
-        private List<BRARITIA.webtool.AdzoneListResponse.Pagelist> TGWList = new List<BRARITIA.webtool.AdzoneListResponse.Pagelist>();
+        private List<Pagelist> TGWList = new List<Pagelist>();
 
         public SetGroupTGForm()
         {

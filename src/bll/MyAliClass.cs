@@ -629,15 +629,15 @@ return num;
 
 public static void StartUpdate()
 {
-if (MyAliClass.t == null || !MyAliClass.t.IsAlive)
+if (MyAliClass.orderSyncThread == null || !MyAliClass.orderSyncThread.IsAlive)
 {
-MyAliClass.t = new Thread(new ThreadStart(MyAliClass.ThreadFun));
-MyAliClass.t.IsBackground = true;
-MyAliClass.t.Start();
+MyAliClass.orderSyncThread = new Thread(new ThreadStart(MyAliClass.OrderSyncWorker));
+MyAliClass.orderSyncThread.IsBackground = true;
+MyAliClass.orderSyncThread.Start();
 }
 }
 
-private static void ThreadFun()
+private static void OrderSyncWorker()
 {
 int num = 600000;
 while (!MainForm.Stop)
@@ -1321,7 +1321,7 @@ internal static string acm()
 return MyForm.J_BackIntegralSettingForm.StringDecrypter("");
 }
 
-private static Thread t = null;
+private static Thread orderSyncThread = null;
 private static DateTime UpdateTime = new DateTime(1970, 1, 1);
 private static DateTime UpdateTime2 = new DateTime(1970, 1, 1);
 }

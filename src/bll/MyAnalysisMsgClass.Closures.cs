@@ -290,7 +290,7 @@ namespace BRARITIA.bll
 				if (webwxbatchgetcontactData != null)
 				{
 					ShowLog.SystemShow(MyAnalysisMsgClass.jyh() + webwxbatchgetcontactData.ContactList.Length + MyAnalysisMsgClass.fsj(), MyAnalysisMsgClass.fsk(), MyAnalysisMsgClass.jyg());
-					contactData.mycd.UpdateMess(webwxbatchgetcontactData);
+					contactData.mycd.UpdateContacts(webwxbatchgetcontactData);
 					// An inviter Wxh that is already set is kept, but the invitee's Wxh is always
 					// looked up again.
 					if (string.IsNullOrEmpty(inviteHolder.mi.YqrWxh))

@@ -9,7 +9,7 @@ namespace BRARITIA.MyForm.manage
         /// Puts fetched contact details (webwxbatchgetcontact) into MainForm.wx's UserList and
         /// GroupList: a group with its owner and members, or a person (a friend stays a friend).
         /// </summary>
-        public void UpdateMess(webwxbatchgetcontactData data)
+        public void UpdateContacts(webwxbatchgetcontactData data)
         {
             foreach (ContactInfo contact in data.ContactList ?? new ContactInfo[0])
             {
